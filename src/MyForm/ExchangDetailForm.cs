@@ -348,7 +348,7 @@ namespace BRARITIA.MyForm
 			this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			this.dataGridView1.Size = new System.Drawing.Size(0x3da, 0x204);
 			this.dataGridView1.TabIndex = 0x26;
-			this.Column5.FlatStyle = FlatStyle.Popup;
+			this.Column5.FlatStyle = FlatStyle.Flat;
 			this.Column5.HeaderText = "";
 			this.Column5.Name = "Column5";
 			this.Column5.Resizable = DataGridViewTriState.False;

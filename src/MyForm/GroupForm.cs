@@ -423,7 +423,7 @@ namespace BRARITIA.MyForm
             this.dataGridView1.Size = new Size(865, 400);
             this.dataGridView1.TabIndex = 2;
             this.dataGridView1.CellClick += new DataGridViewCellEventHandler(this.dataGridView1_CellClick);
-            this.Column1.FlatStyle = FlatStyle.Popup;
+            this.Column1.FlatStyle = FlatStyle.Flat;
             this.Column1.HeaderText = "";
             this.Column1.Name = "Column1";
             this.Column1.Resizable = DataGridViewTriState.True;

@@ -1,7 +1,7 @@
 using BRARITIA.webtool;
-using BRARITIA.webtool.Ali5;
-using BRARITIA.webtool.Ali8;
-using BRARITIA.webtool.Ali9;
+using static BRARITIA.webtool.Ali5;
+using static BRARITIA.webtool.Ali8;
+using static BRARITIA.webtool.Ali9;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

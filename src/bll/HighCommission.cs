@@ -1,8 +1,8 @@
 namespace BRARITIA.bll
 {
     using BRARITIA.webtool;
-    using BRARITIA.webtool.Ali11;
-    using BRARITIA.webtool.Ali4;
+    using static BRARITIA.webtool.Ali11;
+    using static BRARITIA.webtool.Ali4;
     using System;
     using System.Text;
 

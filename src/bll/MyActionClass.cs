@@ -6,7 +6,6 @@ using System.Data.OleDb;
 using System.Data.SQLite;
 using System.IO;
 using Newtonsoft.Json;
-using ThoughtWorks.QRCode.Codec;
 using BRARITIA.webtool;
 using BRARITIA.MyForm;
 

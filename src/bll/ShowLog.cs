@@ -9,7 +9,7 @@ namespace BRARITIA.bll
     public class ShowLog
     {
 
-        public static void Show(string msg, Color c,string groupusername, string username)
+        public static void Show(string msg, Color c,string groupusername = "", string username = "")
         {
             if (MyForm.MainForm.sendlog != null)
             {

@@ -119,6 +119,26 @@ namespace BRARITIA.webtool
         [JsonProperty("HeadImgUrl")]
         public string HeadImgUrl = string.Empty;
     }
+    public class BaseResponse
+    {
+        [JsonProperty("ErrMsg")]
+        public string ErrMsg { get; set; }
+
+        [JsonProperty("Ret")]
+        public long Ret { get; set; }
+    }
+
+    public class NickName
+    {
+        [JsonProperty("Buff")]
+        public string Buff { get; set; }
+    }
+
+    public class BindEmail
+    {
+        [JsonProperty("Buff")]
+        public string Buff { get; set; }
+    }
     /// <summary>
     /// Entry for a batch contact request; both fields start empty, so an unset one is empty rather
     /// than null.

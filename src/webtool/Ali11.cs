@@ -375,10 +375,10 @@ namespace BRARITIA.webtool
         public string Name { get; set; }
 
         /// <summary>
-        /// PropsMap is declared in another file within this namespace.
+        /// PropsMap is declared in Ali7.
         /// </summary>
         [Newtonsoft.Json.JsonPropertyAttribute("propsMap")]
-        public PropsMap PropsMap { get; set; }
+        public Ali7.PropsMap PropsMap { get; set; }
 
         [Newtonsoft.Json.JsonPropertyAttribute("sitestat")]
         public object Sitestat { get; set; }

@@ -2,7 +2,6 @@ using System;
 
 using Newtonsoft.Json;
 using System.Windows.Forms;
-using BRARITIA.tool;
 
 namespace BRARITIA.webtool
 {

@@ -2,8 +2,6 @@ using BRARITIA.bll;
 using BRARITIA.webtool;
 using Newtonsoft.Json;
 using System.Windows.Forms;
-using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 
 
 namespace BRARITIA.webtool
@@ -222,6 +220,21 @@ namespace BRARITIA.webtool
         /// </summary>
         [JsonProperty("guideList")]
         public GuideList[] GuideList = new GuideList[0];
+    }
+
+    public class guideListData
+    {
+        [JsonProperty("data")]
+        public Data Data { get; set; }
+
+        [JsonProperty("info")]
+        public Ali8.Info Info { get; set; }
+
+        [JsonProperty("invalidKey")]
+        public object InvalidKey { get; set; }
+
+        [JsonProperty("ok")]
+        public bool Ok { get; set; }
     }
 
 }

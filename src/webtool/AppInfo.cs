@@ -1,7 +1,6 @@
 using System;
 using Newtonsoft.Json;
 using System.Windows.Forms;
-using BRARITIA.tool;
 
 namespace BRARITIA.webtool
 {

@@ -18,4 +18,8 @@ namespace BRARITIA.webtool
         [JsonProperty("resp")]
         public Resp Resp { get; set; }
     }
+
+    public class Resp
+    {
+    }
 }

@@ -37,4 +37,19 @@ namespace BRARITIA.webtool
         [Newtonsoft.Json.JsonProperty("UserName")]
         public string UserName { get; set; }
     }
+
+    public class MPArticleList
+    {
+        [Newtonsoft.Json.JsonProperty("Cover")]
+        public string Cover { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("Digest")]
+        public string Digest { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("Title")]
+        public string Title { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("Url")]
+        public string Url { get; set; }
+    }
 }

@@ -95,6 +95,14 @@ namespace BRARITIA.webtool
         public long Val { get; set; }
     }
 
+    [Serializable]
+    public class List_webwxsync
+    {
+        public long Key;
+
+        public long Val;
+    }
+
     #region Http
     /// <summary>
     /// Holds request settings shared by every call on one instance; PostData and, after a redirect,

@@ -115,6 +115,33 @@ namespace BRARITIA.webtool
     }
 
     /// <summary>
+    /// The account that logged in.
+    /// </summary>
+    public class User
+    {
+        [JsonProperty("Uin")]
+        public long Uin { get; set; }
+
+        [JsonProperty("UserName")]
+        public string UserName { get; set; }
+
+        [JsonProperty("NickName")]
+        public string NickName = string.Empty;
+
+        [JsonProperty("HeadImgUrl")]
+        public string HeadImgUrl = string.Empty;
+
+        [JsonProperty("RemarkName")]
+        public string RemarkName = string.Empty;
+
+        [JsonProperty("Sex")]
+        public long Sex { get; set; }
+
+        [JsonProperty("Signature")]
+        public string Signature { get; set; }
+    }
+
+    /// <summary>
     /// Answer to a media upload. MediaId is the handle the client gets back for the uploaded file.
     /// </summary>
     public class webwxuploadmediaData

@@ -1,0 +1,7 @@
+namespace BRARITIA.bll
+{
+    public class MyAliClass
+    {
+        public static void StartUpdate() { }
+    }
+}
