@@ -1,16 +1,91 @@
+using BRARITIA.webtool;
+using System;
 using System.Collections.Generic;
+using System.Text;
 
 namespace BRARITIA.bll
 {
     /// <summary>
     /// 微信网页版客户端
     /// </summary>
-    public class wxAction
+    public partial class wxAction
     {
         public static string wxUserName = string.Empty;
 
+        public MyConfigInfoClass Config = new MyConfigInfoClass();
+
         public List<MyInfoClass.wxActionInfo> ActionList = new List<MyInfoClass.wxActionInfo>();
 
-        public List<MyInfoClass.wxGroupInfo> GroupList = new List<MyInfoClass.wxGroupInfo>();
+        public List<MyInfoClass.wxGroupInfo> GroupList { get { return Config.GroupList; } }
+
+        public List<MyInfoClass.wxUserInfo> UserList { get { return Config.UserList; } }
+
+        public string DeviceID = "e" + new Random().Next(10000000, 99999999) + new Random().Next(1000000, 9999999);
+
+        /// <summary>
+        /// 为 true 时各循环结束
+        /// </summary>
+        public bool Stop;
+
+        /// <summary>
+        /// 登录后的接口地址, Config.domain 形如 https://wx.qq.com
+        /// </summary>
+        public string BaseUrl { get { return Config.domain + "/cgi-bin/mmwebwx-bin/"; } }
+
+        /// <summary>
+        /// 填入模板里的 BaseRequest
+        /// </summary>
+        public string FillBase(string template)
+        {
+            return template.Replace("[Uin]", Config.wxUin).Replace("[Sid]", Config.wxsid).Replace("[Skey]", Config.Skey).Replace("[DeviceID]", DeviceID);
+        }
+
+        public string Get(string url)
+        {
+            MyHttpRequest request = new MyHttpRequest();
+            request.SetDefault();
+            return request.HttpRequest(url, Config.wxCookie);
+        }
+
+        public string Post(string url, string json)
+        {
+            MyHttpRequest request = new MyHttpRequest();
+            request.SetDefault();
+            request.Method = "POST";
+            request.ContentType = "application/json;charset=UTF-8";
+            request.PostData = Encoding.UTF8.GetBytes(json);
+            return request.HttpRequest(url, Config.wxCookie);
+        }
+
+        /// <summary>
+        /// 收到的每条消息都交到这里
+        /// </summary>
+        public void DealMsg(AddMsgList msg)
+        {
+            OnReplyMsg(msg);
+            OnAdminMsg(msg);
+        }
+
+        partial void OnReplyMsg(AddMsgList msg);
+
+        partial void OnAdminMsg(AddMsgList msg);
+
+        /// <summary>
+        /// 群消息: 拆出发送人和内容("@发送人:&lt;br/&gt;内容")
+        /// </summary>
+        public static bool GetGroupMsg(AddMsgList msg, out string sender, out string content)
+        {
+            sender = string.Empty;
+            content = msg.Content ?? string.Empty;
+            if (msg.FromUserName == null || !msg.FromUserName.StartsWith("@@"))
+                return false;
+            int i = content.IndexOf(":<br/>");
+            if (content.StartsWith("@") && i > 0)
+            {
+                sender = content.Substring(0, i);
+                content = content.Substring(i + ":<br/>".Length);
+            }
+            return true;
+        }
     }
 }
