@@ -12,6 +12,7 @@ namespace BRARITIA.MyForm
         public static bool IsMonitoring;
         public static List<string> MonitorList = new List<string>();
         public static List<MyInfoClass.BW_UserInfo> WhiteList = new List<MyInfoClass.BW_UserInfo>();
+        public static List<MyInfoClass.BW_UserInfo> BlackList = new List<MyInfoClass.BW_UserInfo>();
         public static List<string> ManageList = new List<string>();
         public static List<MyInfoClass.ReplyContentInfo> ReplyContentFriendsList = new List<MyInfoClass.ReplyContentInfo>();
         public static List<MyInfoClass.ReplyContentInfo> ReplyContentGroupList = new List<MyInfoClass.ReplyContentInfo>();

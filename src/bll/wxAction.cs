@@ -71,6 +71,16 @@ namespace BRARITIA.bll
         partial void OnAdminMsg(AddMsgList msg);
 
         /// <summary>
+        /// 登录后启动操作队列
+        /// </summary>
+        partial void StartQueue();
+
+        /// <summary>
+        /// 同步循环每轮调用一次
+        /// </summary>
+        partial void OnSyncRound();
+
+        /// <summary>
         /// 群消息: 拆出发送人和内容("@发送人:&lt;br/&gt;内容")
         /// </summary>
         public static bool GetGroupMsg(AddMsgList msg, out string sender, out string content)
