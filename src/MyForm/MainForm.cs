@@ -28,6 +28,8 @@ namespace BRARITIA.MyForm
         public MainForm()
         {
             Text = Properties.Settings.Default.HeadTxt;
+            ReplyContentFriendsList = AutoReplyForm.ReadList(AutoReplyForm.FriendsPath);
+            ReplyContentGroupList = AutoReplyForm.ReadList(AutoReplyForm.GroupPath);
         }
     }
 }
