@@ -63,6 +63,12 @@ namespace BRARITIA.Tests
         static List<wxActionInfo> Actions { get { return MainForm.wx.ActionList; } }
 
         /// <summary>What landed on the queue: "send:text" or "del:userName".</summary>
+        // 进群欢迎([bot-replies])也在同一消息上排队, 这里只看踢人
+        static void DropWelcome()
+        {
+            Actions.RemoveAll(a => a.ActionData is wxActionInfo_send && ((wxActionInfo_send)a.ActionData).Content.StartsWith("欢迎新人"));
+        }
+
         static List<string> Queued()
         {
             var r = new List<string>();
@@ -118,12 +124,14 @@ namespace BRARITIA.Tests
                 typeof(RemoveUserSettingForm).GetMethod("label6_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
             }
             MainForm.wx.DealMsg(new AddMsgList { MsgType = 10000, FromUserName = G, Content = "\"主人\"邀请\"张三、黑黑\"加入了群聊" });
+            DropWelcome();
             Assert.Equal(new[] { "del:@b1" }, Queued());
             Actions[0].ActionSuccess(Actions[0]);
             Assert.Equal(new[] { "del:@b1", "send:黑黑被请出" }, Queued());
 
             Actions.Clear();
             MainForm.wx.DealMsg(new AddMsgList { MsgType = 10000, FromUserName = G, Content = "\"黑黑\"通过扫描\"主人\"分享的二维码加入群聊" });
+            DropWelcome();
             Assert.Equal(new[] { "del:@b1" }, Queued());
         }
 
@@ -156,6 +164,7 @@ namespace BRARITIA.Tests
             Set(MainForm.BlackList, new BW_UserInfo { Uin = "ownwx" }, new BW_UserInfo { Uin = "botwx" }, new BW_UserInfo { Uin = "boss" }, new BW_UserInfo { Uin = "ww" });
             OnSyncRound();
             MainForm.wx.DealMsg(new AddMsgList { MsgType = 10000, FromUserName = G, Content = "\"张三\"邀请\"群主、机器人、主人、白白\"加入了群聊" });
+            DropWelcome();
             Assert.Empty(Actions);
 
             Say("@mgr", "踢@群主");

@@ -4,7 +4,6 @@ using BRARITIA.webtool;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Text.RegularExpressions;
 
 namespace BRARITIA.bll
 {
@@ -23,7 +22,7 @@ namespace BRARITIA.bll
         partial void OnAdminMsg(AddMsgList msg)
         {
             if (msg.MsgType == 10000)
-                DealJoinMsg(msg);
+                DealBlackJoinMsg(msg);
             else if (msg.MsgType == 1)
                 DealCommand(msg);
         }
@@ -52,35 +51,22 @@ namespace BRARITIA.bll
         /// <summary>
         /// 进群的系统消息: 被邀请人在黑名单就踢出
         /// </summary>
-        private void DealJoinMsg(AddMsgList msg)
+        private void DealBlackJoinMsg(AddMsgList msg)
         {
             if (msg.FromUserName == null || !MainForm.MonitorList.Contains(msg.FromUserName))
                 return;
             MyInfoClass.wxGroupInfo group = FindGroup(msg.FromUserName);
             if (group == null)
                 return;
-            List<string> names = JoinNames(msg.Content);
+            string inviter;
+            List<string> names;
+            GetJoinNames(msg.Content, out inviter, out names);
             foreach (MyInfoClass.wxUserInfo member in group.MemberList.ToArray())
             {
                 bool joined = names.Contains(member.NickName) || (member.DisplayName != string.Empty && names.Contains(member.DisplayName));
                 if (joined && IsBlack(member) && MayRemove(group, member))
                     RemoveMember(group, member, false);
             }
-        }
-
-        /// <summary>
-        /// "邀请人"邀请"甲、乙"加入了群聊 或 "甲"通过扫描"邀请人"分享的二维码加入群聊
-        /// </summary>
-        private static List<string> JoinNames(string content)
-        {
-            content = content ?? string.Empty;
-            Match m = Regex.Match(content, "邀请\"(.+)\"加入了群聊");
-            if (m.Success)
-                return new List<string>(m.Groups[1].Value.Split('、'));
-            m = Regex.Match(content, "^\"(.+?)\"通过扫描\"");
-            if (m.Success)
-                return new List<string> { m.Groups[1].Value };
-            return new List<string>();
         }
 
         private void DealCommand(AddMsgList msg)

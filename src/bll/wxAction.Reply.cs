@@ -4,7 +4,6 @@ using BRARITIA.webtool;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Text.RegularExpressions;
 
 namespace BRARITIA.bll
 {
@@ -23,31 +22,24 @@ namespace BRARITIA.bll
             if (msg == null || string.IsNullOrEmpty(msg.FromUserName))
                 return;
             if (msg.MsgType == 10000)
-                DealJoinMsg(msg);
+                DealWelcomeMsg(msg);
             else if (msg.MsgType == 37)
                 DealVerifyMsg(msg);
             else if (msg.MsgType == 1 && msg.FromUserName != wxUserName)
                 DealKeyMsg(msg);
         }
 
-        /// <summary>
-        /// "邀请人"邀请"被邀请人1、被邀请人2"加入了群聊 / "被邀请人"通过扫描"邀请人"分享的二维码加入群聊
-        /// </summary>
-        private void DealJoinMsg(AddMsgList msg)
+        private void DealWelcomeMsg(AddMsgList msg)
         {
             if (!MainForm.MonitorList.Contains(msg.FromUserName))
                 return;
             MyInfoClass.wxGroupInfo group = GroupList.Find(g => g.UserName == msg.FromUserName);
             if (group == null)
                 return;
-            string content = msg.Content ?? string.Empty;
-            Match m = Regex.Match(content, "^\"(?<a>.+?)\"邀请\"(?<b>.+)\"加入了群聊");
-            if (!m.Success)
-                m = Regex.Match(content, "^\"(?<b>.+?)\"通过扫描\"(?<a>.+?)\"分享的二维码加入群聊");
-            if (!m.Success)
-                return;
-            List<string> invitees = new List<string>(m.Groups["b"].Value.Split('、'));
-            Welcome(group, MyWxDBClass.GetReplyGroupInfo(group.ChatRoomID), m.Groups["a"].Value, invitees);
+            string inviter;
+            List<string> invitees;
+            if (GetJoinNames(msg.Content, out inviter, out invitees))
+                Welcome(group, MyWxDBClass.GetReplyGroupInfo(group.ChatRoomID), inviter, invitees);
         }
 
         private void Welcome(MyInfoClass.wxGroupInfo group, MyInfoClass.replyGroupInfo reply, string inviter, List<string> invitees)
@@ -88,7 +80,7 @@ namespace BRARITIA.bll
                 sender = msg.FromUserName;
                 list = MainForm.ReplyContentFriendsList;
             }
-            if (Settings.Default.WithoutReplyWhitList && IsWhite(group, sender))
+            if (Settings.Default.WithoutReplyWhitList && IsWhiteSender(group, sender))
                 return;
             foreach (MyInfoClass.ReplyContentInfo item in list.ToArray())
             {
@@ -103,17 +95,14 @@ namespace BRARITIA.bll
         /// <summary>
         /// 发送人的微信号在白名单中
         /// </summary>
-        private bool IsWhite(MyInfoClass.wxGroupInfo group, string userName)
+        private bool IsWhiteSender(MyInfoClass.wxGroupInfo group, string userName)
         {
             MyInfoClass.wxUserInfo user = null;
             if (group != null)
                 user = group.MemberList.Find(u => u.UserName == userName);
             if (user == null)
                 user = UserList.Find(u => u.UserName == userName);
-            if (user == null)
-                return false;
-            string uin = user.Uin;
-            return !string.IsNullOrEmpty(uin) && MainForm.WhiteList.Exists(w => w.Uin == uin);
+            return user != null && IsWhite(user);
         }
 
         private void DealVerifyMsg(AddMsgList msg)

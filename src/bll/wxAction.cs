@@ -2,6 +2,7 @@ using BRARITIA.webtool;
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace BRARITIA.bll
 {
@@ -79,6 +80,23 @@ namespace BRARITIA.bll
         /// 同步循环每轮调用一次
         /// </summary>
         partial void OnSyncRound();
+
+        /// <summary>
+        /// 进群的系统消息: "邀请人"邀请"甲、乙"加入了群聊 或 "甲"通过扫描"邀请人"分享的二维码加入群聊
+        /// </summary>
+        public static bool GetJoinNames(string content, out string inviter, out List<string> invitees)
+        {
+            inviter = string.Empty;
+            invitees = new List<string>();
+            Match m = Regex.Match(content ?? string.Empty, "^\"(?<a>.+?)\"邀请\"(?<b>.+)\"加入了群聊");
+            if (!m.Success)
+                m = Regex.Match(content ?? string.Empty, "^\"(?<b>.+?)\"通过扫描\"(?<a>.+?)\"分享的二维码加入群聊");
+            if (!m.Success)
+                return false;
+            inviter = m.Groups["a"].Value;
+            invitees.AddRange(m.Groups["b"].Value.Split('、'));
+            return true;
+        }
 
         /// <summary>
         /// 群消息: 拆出发送人和内容("@发送人:&lt;br/&gt;内容")
