@@ -1,5 +1,6 @@
-// Start for trying the program here: points it at the stand-ins through Settings.Default in this
-// process, then runs Program.Main unchanged.
+// Start for trying the program here: starts the stand-ins, points the program at them through
+// Settings.Default in this process, then runs Program.Main unchanged.
+using BRARITIA.Properties;
 using System;
 using System.Reflection;
 
@@ -10,9 +11,19 @@ namespace BRARITIA.Stubs
         [STAThread]
         public static void Main(string[] args)
         {
-            typeof(BRARITIA.Properties.Settings).Assembly.GetType("BRARITIA.Program")
+            Settings.Default.ServerPath = Serve(new MakerServer().Server);
+            typeof(Settings).Assembly.GetType("BRARITIA.Program")
                 .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
                 .Invoke(null, new object[] { args });
+        }
+
+        /// <summary>
+        /// Starts a stand-in and gives its address (http://127.0.0.1:port/).
+        /// </summary>
+        public static string Serve(StubServer server)
+        {
+            server.Start();
+            return server.Url;
         }
     }
 }
