@@ -128,13 +128,20 @@ namespace BRARITIA.Stubs
                 reply = StubReply.Text(ex.ToString());
                 reply.Status = 500;
             }
-            context.Response.StatusCode = reply.Status;
-            context.Response.ContentType = reply.ContentType;
-            foreach (string cookie in reply.Cookies)
-                context.Response.Headers.Add("Set-Cookie", cookie);
-            context.Response.ContentLength64 = reply.Body.Length;
-            context.Response.OutputStream.Write(reply.Body, 0, reply.Body.Length);
-            context.Response.Close();
+            try
+            {
+                context.Response.StatusCode = reply.Status;
+                context.Response.ContentType = reply.ContentType;
+                foreach (string cookie in reply.Cookies)
+                    context.Response.Headers.Add("Set-Cookie", cookie);
+                context.Response.ContentLength64 = reply.Body.Length;
+                context.Response.OutputStream.Write(reply.Body, 0, reply.Body.Length);
+                context.Response.Close();
+            }
+            catch (Exception ex) when (ex is ObjectDisposedException || ex is HttpListenerException || ex is IOException)
+            {
+                // stopped, or the client went away, while a held request was being answered
+            }
         }
 
         /// <summary>
