@@ -10,6 +10,7 @@ namespace BRARITIA.Stubs
         [STAThread]
         public static void Main(string[] args)
         {
+            BRARITIA.Properties.Settings.Default.wxLoginUrl = new WeChatServer().Start();
             typeof(BRARITIA.Properties.Settings).Assembly.GetType("BRARITIA.Program")
                 .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
                 .Invoke(null, new object[] { args });

@@ -1164,6 +1164,18 @@ namespace BRARITIA.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://login.wx.qq.com")]
+        public string wxLoginUrl {
+            get {
+                return ((string)(this["wxLoginUrl"]));
+            }
+            set {
+                this["wxLoginUrl"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool WithoutReplyWhitList {
             get {
