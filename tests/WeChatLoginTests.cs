@@ -1,0 +1,241 @@
+using BRARITIA.bll;
+using BRARITIA.MyForm;
+using BRARITIA.Stubs;
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BRARITIA.Tests
+{
+    /// <summary>
+    /// The WeChat client and MainForm against the WeChat stand-in.
+    /// </summary>
+    public class WeChatLoginTests : IDisposable
+    {
+        private readonly WeChatServer server = new WeChatServer();
+        private MainForm form;
+        private const string Init = "@@0f1e2d3c4b5a69788796a5b4c3d2e1f00f1e2d3c4b5a69788796a5b4c3d2e1f0";
+        private const string Saved = "@@a1b2c3d4e5f6a7b8c9d0e1f2a3b4c5d6e7f8a9b0c1d2e3f4a5b6c7d8e9f0a1b2";
+        private const string Unknown = "@@f0e9d8c7b6a5f4e3d2c1b0a9f8e7d6c5b4a3f2e1d0c9b8a7f6e5d4c3b2a1f0e9";
+        private const string ZhangSan = "@8a3f1c2e4b5d6f708192a3b4c5d6e7f8";
+
+        public WeChatLoginTests()
+        {
+            server.Start();
+            Properties.Settings.Default.wxLoginUrl = server.Url;
+            MainForm.wx = new wxAction();
+            MainForm.IsMonitoring = false;
+            MainForm.MonitorList.Clear();
+        }
+
+        public void Dispose()
+        {
+            if (form != null && !form.IsDisposed)
+                form.Close();
+            MainForm.wx.Stop = true;
+            server.Stop();
+        }
+
+        [Fact]
+        public void QrLoginShowsTheCodeThenTheAccountAndClosingStopsTheLoops()
+        {
+            form = new MainForm();
+            PictureBox picture = Field<PictureBox>(form, "pictureBox1");
+            var placeholder = picture.Image;
+            form.Show();
+            Until(() => picture.Image != placeholder && Field<Label>(form, "label1").Text == "请使用手机微信扫码登录");
+            Assert.Single(server.Server.ReceivedOn("/qrcode/" + server.Uuid));
+
+            server.ConfirmScan();
+            Until(() => Field<Label>(form, "label2").Text == "群管家小助手");
+            Assert.Equal(0, ((System.Drawing.Bitmap)picture.Image).GetPixel(0, 0).A);
+            Assert.Contains("扫描成功", Log());
+            Assert.Contains("[群管家小助手]登录成功", Log());
+            Assert.Equal(server.Url, MainForm.wx.Config.domain);
+            Assert.Equal(server.Account.UserName, wxAction.wxUserName);
+            Assert.Equal(server.Wxsid, MainForm.wx.Config.wxCookie.GetCookieValue("wxsid"));
+
+            bool saved = false;
+            Field<SettingForm>(form, "settingForm").FormClosing += delegate { saved = true; };
+            Until(() => server.Server.ReceivedOn(WeChatServer.Cgi + "synccheck").Count > 0);
+            form.Close();
+            Assert.True(saved);
+            Thread.Sleep(2500);
+            int checks = server.Server.ReceivedOn(WeChatServer.Cgi + "synccheck").Count;
+            Thread.Sleep(2500);
+            Assert.Equal(checks, server.Server.ReceivedOn(WeChatServer.Cgi + "synccheck").Count);
+        }
+
+        [Fact]
+        public void GroupFormListsGroupsAndSyncsThoseSeenInAMessage()
+        {
+            DataGridView grid = Login();
+            Assert.Equal(new object[] { 4, "正常" }, Row(grid, Init));
+            Assert.Equal(new object[] { 0, "需要同步" }, Row(grid, Saved));
+
+            server.PushText(Unknown, ZhangSan, "大家好");
+            Until(() => Row(grid, Unknown) != null);
+            Assert.Equal(new object[] { 3, "正常" }, Row(grid, Unknown));
+
+            // msg20: the account writes in the group from the phone
+            server.PushText(Saved, server.Account.UserName, "同步");
+            Until(() => "正常".Equals(Row(grid, Saved)[1]));
+            Assert.Equal(3, Row(grid, Saved)[0]);
+            Assert.Equal("zhangsan_88", MainForm.wx.GroupList.Find(g => g.UserName == Unknown).MemberList.Find(m => m.UserName == ZhangSan).Wxh);
+        }
+
+        [Fact]
+        public void MonitoringStartsOnlyForSyncedGroupsAndTheStatusLinkShowsMsg20()
+        {
+            DataGridView grid = Login();
+            GroupForm groups = Field<GroupForm>(form, "groupForm");
+            int saved = RowIndex(grid, Saved), init = RowIndex(grid, Init);
+
+            grid.Rows[saved].Cells[0].Value = true;
+            grid.Rows[init].Cells[0].Value = true;
+            string refused = CloseDialog(() => Invoke(groups, "label1_Click", null, EventArgs.Empty));
+            Assert.Contains("宝妈交流群--群未同步,不能开启监控!", refused);
+            Assert.False(MainForm.IsMonitoring);
+
+            grid.Rows[saved].Cells[0].Value = false;
+            Invoke(groups, "label1_Click", null, EventArgs.Empty);
+            Assert.True(MainForm.IsMonitoring);
+            Assert.Equal(new[] { Init }, MainForm.MonitorList);
+            Assert.Contains("优惠券福利群监控中...", Log());
+            Invoke(groups, "label1_Click", null, EventArgs.Empty);
+            Assert.False(MainForm.IsMonitoring);
+            Assert.Empty(MainForm.MonitorList);
+
+            string shown = CloseDialog(() => Invoke(groups, "dataGridView1_CellClick", null, new DataGridViewCellEventArgs(8, saved)));
+            Assert.Contains(Properties.Settings.Default.msg20, shown);
+        }
+
+        [Fact]
+        public void SyncRefreshesMembersOnJoinAndTakesEachMessageOnce()
+        {
+            Login();
+            Func<int> batches = () => server.Server.ReceivedOn(WeChatServer.Cgi + "webwxbatchgetcontact").Count;
+            int before = batches();
+            server.PushText(Init, ZhangSan, "早上好");
+            server.PushInvite(Init, ZhangSan, new WeChatServer.Person { UserName = "@6c5b4a392817f6e5d4c3b2a190807060", NickName = "周八", Alias = "zhouba8" });
+            Until(() => MainForm.wx.GroupList.Find(g => g.UserName == Init).MemberList.Count == 5);
+            Assert.Equal("zhouba8", MainForm.wx.GroupList.Find(g => g.UserName == Init).MemberList[4].Wxh);
+
+            int checks = server.Server.ReceivedOn(WeChatServer.Cgi + "synccheck").Count;
+            Until(() => server.Server.ReceivedOn(WeChatServer.Cgi + "synccheck").Count >= checks + 2);
+            Assert.Equal(before + 1, batches());
+            Assert.Contains("synckey=1_1002", server.Server.ReceivedOn(WeChatServer.Cgi + "synccheck").Last().Query);
+        }
+
+        [Fact]
+        public void SyncCheckGoesToThePushHostAndEndsOnLogout()
+        {
+            wxAction wx = new wxAction();
+            wx.Config.domain = "https://wx2.qq.com";
+            Assert.Equal("https://webpush.wx2.qq.com/cgi-bin/mmwebwx-bin/", wx.PushUrl);
+            wx.Config.domain = "https://web.wechat.com";
+            Assert.Equal("https://web.wechat.com/cgi-bin/mmwebwx-bin/", wx.PushUrl);
+
+            Login();
+            Assert.Equal(server.Url + "/cgi-bin/mmwebwx-bin/", MainForm.wx.PushUrl);
+            server.Logout();
+            Until(() => Field<Label>(form, "label1").Text == "已退出登录");
+            Assert.False(MainForm.wx.Config.islogin);
+            Assert.Contains("微信已退出登录(1101)", Log());
+        }
+
+        /// <summary>
+        /// Shows MainForm, confirms the scan, waits for the groups; returns GroupForm's grid.
+        /// </summary>
+        private DataGridView Login()
+        {
+            form = new MainForm();
+            form.Show();
+            Until(() => server.Uuid != string.Empty);
+            server.ConfirmScan();
+            DataGridView grid = Field<DataGridView>(Field<GroupForm>(form, "groupForm"), "dataGridView1");
+            Until(() => grid.Rows.Count == 2 && server.Server.ReceivedOn(WeChatServer.Cgi + "synccheck").Count > 0);
+            return grid;
+        }
+
+        private string Log()
+        {
+            return Field<RichTextBox>(form, "richTextBox1").Text;
+        }
+
+        private static int RowIndex(DataGridView grid, string userName)
+        {
+            for (int i = 0; i < grid.Rows.Count; i++)
+                if ((string)grid.Rows[i].Cells[2].Value == userName)
+                    return i;
+            return -1;
+        }
+
+        /// <summary>
+        /// Member count and status of a group's row, null while it has none.
+        /// </summary>
+        private static object[] Row(DataGridView grid, string userName)
+        {
+            int i = RowIndex(grid, userName);
+            return i < 0 ? null : new[] { grid.Rows[i].Cells[4].Value, grid.Rows[i].Cells[8].Value };
+        }
+
+        /// <summary>
+        /// Runs an action that opens a modal dialog, closes the dialog and returns the texts it showed.
+        /// </summary>
+        private static string CloseDialog(Action action)
+        {
+            string seen = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog != null)
+                {
+                    seen = Texts(dialog);
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            Assert.NotNull(seen);
+            return seen;
+        }
+
+        private static string Texts(Control control)
+        {
+            string text = control.Text;
+            foreach (FieldInfo f in control.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+                if (f.FieldType == typeof(string))
+                    text += "|" + f.GetValue(control);
+            foreach (Control c in control.Controls)
+                text += "|" + Texts(c);
+            return text;
+        }
+
+        private static void Until(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(15);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Invoke(object o, string method, params object[] args)
+        {
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+    }
+}
