@@ -12,6 +12,7 @@ namespace BRARITIA.Stubs
         public static void Main(string[] args)
         {
             Settings.Default.ServerPath = Serve(new MakerServer().Server);
+            Settings.Default.wxLoginUrl = new WeChatServer().Start();
             typeof(Settings).Assembly.GetType("BRARITIA.Program")
                 .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static)
                 .Invoke(null, new object[] { args });
