@@ -160,7 +160,6 @@ namespace BRARITIA.MyForm
         private void label6_Click(object sender, EventArgs e)
         {
             Settings.Default.msg13 = this.textBox2.Text;
-            Settings.Default.Save();
             base.Close();
         }
 
