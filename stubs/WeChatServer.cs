@@ -39,6 +39,7 @@ namespace BRARITIA.Stubs
             /// "init": in webwxinit's ContactList; "contact": in webwxgetcontact; "": seen only in messages
             /// </summary>
             public string Listed = string.Empty;
+            public string Owner = string.Empty;
             public List<string> Members = new List<string>();
         }
 
@@ -397,7 +398,7 @@ namespace BRARITIA.Stubs
             {
                 ["Uin"] = 0, ["UserName"] = g.UserName, ["NickName"] = g.NickName, ["HeadImgUrl"] = Cgi + "webwxgetheadimg?username=" + g.UserName,
                 ["ContactFlag"] = 3, ["VerifyFlag"] = 0, ["OwnerUin"] = 0, ["MemberCount"] = g.Members.Count, ["MemberList"] = members,
-                ["EncryChatRoomId"] = detail ? g.EncryChatRoomId : string.Empty
+                ["EncryChatRoomId"] = detail ? g.EncryChatRoomId : string.Empty, ["ChatRoomOwner"] = detail ? g.Owner : string.Empty
             };
         }
 

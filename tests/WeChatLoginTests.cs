@@ -85,6 +85,7 @@ namespace BRARITIA.Tests
             Until(() => "正常".Equals(Row(grid, Saved)[1]));
             Assert.Equal(3, Row(grid, Saved)[0]);
             Assert.Equal("zhangsan_88", MainForm.wx.GroupList.Find(g => g.UserName == Unknown).MemberList.Find(m => m.UserName == ZhangSan).Wxh);
+            Assert.Equal(server.Account.UserName, MainForm.wx.GroupList.Find(g => g.UserName == Unknown).ChatRoomOwner);
         }
 
         [Fact]

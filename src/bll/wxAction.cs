@@ -311,6 +311,7 @@ namespace BRARITIA.bll
                     group.HeadImgUrl = c.HeadImgUrl;
                     group.OwnerUin = c.OwnerUin;
                     group.ChatRoomID = c.EncryChatRoomId;
+                    group.ChatRoomOwner = c.ChatRoomOwner;
                     group.MemberList = members;
                     group.IsSync = true;
                 }

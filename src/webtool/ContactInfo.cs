@@ -22,6 +22,9 @@ namespace BRARITIA.webtool
         [JsonProperty("ChatRoomId")]
         public long ChatRoomId { get; set; }
 
+        [JsonProperty("ChatRoomOwner")]
+        public string ChatRoomOwner = string.Empty;
+
         [JsonProperty("City")]
         public string City { get; set; }
 
