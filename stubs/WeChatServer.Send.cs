@@ -1,6 +1,7 @@
 // Stand-in for WeChat's web server, not part of the program: the sending requests (messages,
 // picture upload, pin, remark, group name and members, friend verification). Each accepted
-// request adds one line to Done; a wrong Sid answers Ret 1101, an unknown user or room Ret 1.
+// request adds one line to Done; a request outside the session answers Ret 1101, one that isn't to
+// a user or room Ret 1.
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -10,11 +11,6 @@ namespace BRARITIA.Stubs
 {
     public partial class WeChatServer
     {
-        /// <summary>
-        /// The Sid the sending requests must carry in their BaseRequest.
-        /// </summary>
-        public string SendSid = Guid.NewGuid().ToString("N");
-
         /// <summary>
         /// What was done, in order: "text to content", "picture to file", "top user op",
         /// "remark user name", "rename room name", "add room a,b", "del room a", "verify user".
@@ -92,7 +88,7 @@ namespace BRARITIA.Stubs
                 JObject body = JObject.Parse(name == "webwxuploadmedia" ? Form(r, "uploadmediarequest") : r.BodyText);
                 JObject reply = new JObject();
                 long ret = 1101;
-                if ((string)body["BaseRequest"]["Sid"] == SendSid)
+                if (SessionOk(body["BaseRequest"]))
                 {
                     string done = act(r, body, reply);
                     ret = done == null ? 1 : 0;

@@ -311,6 +311,11 @@ namespace BRARITIA.Stubs
             {
                 return false;
             }
+            return SessionOk(b);
+        }
+
+        public bool SessionOk(JToken b)
+        {
             lock (gate)
                 return loggedIn && b != null && (string)b["Uin"] == Account.Uin.ToString() && (string)b["Sid"] == Wxsid && (string)b["Skey"] == Skey;
         }

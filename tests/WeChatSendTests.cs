@@ -19,16 +19,13 @@ namespace BRARITIA.Tests
 
         public WeChatSendTests()
         {
-            server.Server.Start();
+            Properties.Settings.Default.wxLoginUrl = server.Start();
             MainForm.wx = new wxAction();
-            MyConfigInfoClass c = MainForm.wx.Config;
-            c.domain = server.Server.Url.TrimEnd('/');
-            c.wxsid = server.SendSid;
-            c.wxUin = "1001";
-            c.Skey = "@crypt_skey";
-            c.pass_ticket = "pt1";
-            c.wxCookie.UpDate("webwx_data_ticket=ticket1");
-            wxAction.wxUserName = "@me";
+            Thread login = new Thread(() => { MainForm.wx.Login(); MainForm.wx.Init(); });
+            login.Start();
+            WaitFor(() => server.Uuid != string.Empty);
+            server.ConfirmScan();
+            login.Join();
             Properties.Settings.Default.FailSleep = 10;
             Directory.CreateDirectory(Path.Combine(Application.StartupPath, "ImageDir"));
             File.WriteAllBytes(Path.Combine(Application.StartupPath, "ImageDir", "a.png"), new byte[] { 1, 2, 3 });
@@ -44,7 +41,8 @@ namespace BRARITIA.Tests
         [Fact]
         public void GroupFormSendsTextThenTextWithTwoPicturesToAGroup()
         {
-            MainForm.wx.GroupList.Add(new wxGroupInfo { UserName = "@@g1", NickName = "测试群", ChatRoomID = "100" });
+            // 登录后的群列表里只有 webwxinit 给的一个群
+            string g = MainForm.wx.GroupList[0].UserName;
             StartQueue();
             using (GroupForm form = new GroupForm())
             {
@@ -65,10 +63,10 @@ namespace BRARITIA.Tests
                 });
             }
             WaitFor(() => server.Done.Count == 6);
-            Assert.Equal(new[] { "text @@g1 你好 \"群\"", "text @@g1 看", "upload a.png", "picture @@g1 a.png", "upload b.jpg", "picture @@g1 b.jpg" }, server.Done);
+            Assert.Equal(new[] { "text " + g + " 你好 \"群\"", "text " + g + " 看", "upload a.png", "picture " + g + " a.png", "upload b.jpg", "picture " + g + " b.jpg" }, server.Done);
             StubRequest upload = server.Server.ReceivedOn(Path_ + "webwxuploadmedia")[1];
             Assert.Contains("Content-Type: image/jpeg\r\n\r\n\0\r\n\u00ff", System.Text.Encoding.GetEncoding(28591).GetString(upload.Body));
-            Assert.Equal("pt1", upload.QueryValue("pass_ticket"));
+            Assert.Equal(MainForm.wx.Config.pass_ticket, upload.QueryValue("pass_ticket"));
         }
 
         [Fact]
