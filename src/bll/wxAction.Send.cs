@@ -122,19 +122,12 @@ namespace BRARITIA.bll
                         FillBase(body).Replace("[ChatRoomName]", user.GroupUserName)), d => d.BaseResponse);
                 case MyInfoClass.SendType.获取详细信息:
                     MyInfoClass.wxActionInfo_getinfo info = (MyInfoClass.wxActionInfo_getinfo)item.ActionData;
-                    List<string> list = new List<string>();
                     if (info.Type == 0)
-                        list.Add(Settings.Default.List_webwxbatchgetcontact.Replace("[UserName]", info.GroupUserName).Replace("[EncryChatRoomId]", string.Empty));
-                    else
-                        foreach (MyInfoClass.wxActionInfo_getinfo_userinfo u in info.UserInfoList)
-                            list.Add(Settings.Default.List_webwxbatchgetcontact.Replace("[UserName]", u.UserName).Replace("[EncryChatRoomId]", u.EncryChatRoomId));
-                    return Check<webwxbatchgetcontactData>(Post(BaseUrl + "webwxbatchgetcontact?type=ex&r=" + LocalId() + "&lang=zh_CN&" + pt, FillBase(Settings.Default.webwxbatchgetcontact)
-                        .Replace("[Count]", list.Count.ToString()).Replace("[List]", string.Join(",", list))), d => d.BaseResponse);
+                        return GetGroupInfo(new List<string> { info.GroupUserName }) ? 1 : -1;
+                    return BatchGetContact(info.UserInfoList) != null ? 1 : -1;
                 case MyInfoClass.SendType.发送状态通知:
                     MyInfoClass.wxActionInfo_statusnotify notify = (MyInfoClass.wxActionInfo_statusnotify)item.ActionData;
-                    return Check<webwxoplogData>(Post(BaseUrl + "webwxstatusnotify?lang=zh_CN&" + pt, FillBase(Settings.Default.webwxstatusnotify)
-                        .Replace("[Code]", notify.UserName == Config.wxUserName ? "3" : "1").Replace("[FromUserName]", Config.wxUserName)
-                        .Replace("[ToUserName]", notify.UserName).Replace("[ClientMsgId]", LocalId())), d => d.BaseResponse);
+                    return StatusNotify(notify.UserName, notify.UserName == Config.wxUserName ? 3 : 1) ? 1 : -1;
                 case MyInfoClass.SendType.通过好友验证:
                     MyInfoClass.wxActionInfo_verifymsg verify = (MyInfoClass.wxActionInfo_verifymsg)item.ActionData;
                     return Check<verifymsgData>(Post(BaseUrl + "webwxverifyuser?r=" + LocalId() + "&lang=zh_CN&" + pt, FillBase(Settings.Default.verifymsg)
