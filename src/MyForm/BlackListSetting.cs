@@ -1,14 +1,417 @@
-using System.Collections.Generic;
-using System.Windows.Forms;
-
 namespace BRARITIA.MyForm
 {
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Threading;
+    using System.Windows.Forms;
+
     public class BlackListSetting : Form
     {
+        private DataGridViewTextBoxColumn Column1;
+        private DataGridViewTextBoxColumn Column2;
+        private DataGridViewLinkColumn Column3;
+        private DataGridViewLinkColumn Column4;
+        private DataGridViewTextBoxColumn Column5;
+        private DataGridViewTextBoxColumn Column9;
+        private IContainer components;
+        private DataGridView dataGridView1;
+        private Label label1;
+        private Label label18;
+        private Label label2;
+        private Label label3;
+        private Panel panel1;
+        private Panel panel2;
+        private TextBox textBox6;
 
         public BlackListSetting()
         {
+            this.InitializeComponent();
+            this.initialization();
+        }
 
+        private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if ((e.RowIndex >= 0) && (e.ColumnIndex >= 0))
+            {
+                if (e.ColumnIndex == 4)
+                {
+                    try
+                    {
+                        bll.MyWxDBClass.DelBWInfoForUin(this.dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), false);
+                    }
+                    catch
+                    {
+                    }
+                    this.DisData();
+                }
+                else if (e.ColumnIndex == 5)
+                {
+                    try
+                    {
+                        bll.MyWxDBClass.AddBWInfoForUin(this.dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), this.dataGridView1.Rows[e.RowIndex].Cells[2].Value.ToString(), true);
+                    }
+                    catch
+                    {
+                    }
+                    this.DisData();
+                }
+            }
+        }
+
+        private void DisData()
+        {
+            this.dataGridView1.Rows.Clear();
+            for (int i = 0; i < MainForm.BlackList.Count; i++)
+            {
+                this.dataGridView1.Rows.Add(new object[] { i + 1, MainForm.BlackList[i].Uin, MainForm.BlackList[i].NicName, bll.MyConvertClass.GetEmoji(MainForm.BlackList[i].NicName), "移出黑名单", "移至白名单" });
+            }
+        }
+
+        private void DisData(ref List<string> templist)
+        {
+            this.dataGridView1.Rows.Clear();
+            for (int i = 0; i < MainForm.BlackList.Count; i++)
+            {
+                this.dataGridView1.Rows.Add(new object[] { i + 1, MainForm.BlackList[i].Uin, MainForm.BlackList[i].NicName, bll.MyConvertClass.GetEmoji(MainForm.BlackList[i].NicName), "移出黑名单", "移至白名单" });
+                templist.Add(bll.MyConvertClass.GetEmoji(MainForm.BlackList[i].Uin));
+                templist.Add(bll.MyConvertClass.GetEmoji(MainForm.BlackList[i].NicName));
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void initialization()
+        {
+            base.Icon = Properties.Resources.logo;
+            base.Text = "黑名单管理";
+            MyUI.MySetFormClass.SetHead(this, this.Text);
+            this.label18.MouseEnter += (delegate (object param0, EventArgs param1)
+            {
+                this.label18.Image = Properties.Resources.wechat_whitesearchps;
+            });
+            this.label18.MouseLeave += (delegate (object param0, EventArgs param1)
+            {
+                this.label18.Image = Properties.Resources.wechat_whitesearch;
+            });
+            this.label18.Cursor = Cursors.Hand;
+            this.label1.MouseEnter += (delegate (object param0, EventArgs param1)
+            {
+                this.label1.Image = Properties.Resources.wechat_joinwhiteps;
+            });
+            this.label1.MouseLeave += (delegate (object param0, EventArgs param1)
+            {
+                this.label1.Image = Properties.Resources.wechat_joinwhite;
+            });
+            this.label1.Cursor = Cursors.Hand;
+            this.label2.MouseEnter += (delegate (object param0, EventArgs param1)
+            {
+                this.label2.Image = Properties.Resources.wechat_lookallps;
+            });
+            this.label2.MouseLeave += (delegate (object param0, EventArgs param1)
+            {
+                this.label2.Image = Properties.Resources.wechat_lookall;
+            });
+            this.label2.Cursor = Cursors.Hand;
+            this.label3.MouseEnter += (delegate (object param0, EventArgs param1)
+            {
+                this.label3.Image = Properties.Resources.wechat_whitedelps;
+            });
+            this.label3.MouseLeave += (delegate (object param0, EventArgs param1)
+            {
+                this.label3.Image = Properties.Resources.wechat_whitedel;
+            });
+            this.label3.Cursor = Cursors.Hand;
+            List<string> emojiAdCList = new List<string>();
+            this.DisData(ref emojiAdCList);
+            List<bll.MyInfoClass.wxGroupInfo> gList = new List<bll.MyInfoClass.wxGroupInfo>();
+            bool lockWasTaken = false;
+            object obj2 = null;
+            try
+            {
+                Monitor.Enter(obj2 = MainForm.wx.GroupList, ref lockWasTaken);
+                gList = bll.MyConvertClass.Clone<List<bll.MyInfoClass.wxGroupInfo>>(MainForm.wx.GroupList);
+            }
+            finally
+            {
+                if (lockWasTaken)
+                {
+                    Monitor.Exit(obj2);
+                }
+            }
+            foreach (bll.MyInfoClass.wxGroupInfo info2 in gList.ToArray())
+            {
+                if (bll.MyFindClass.HaveUin(info2.UserName))
+                {
+                    foreach (bll.MyInfoClass.wxUserInfo info3 in info2.MemberList.ToArray())
+                    {
+                        emojiAdCList.Add(bll.MyConvertClass.GetEmoji(info3.NickName) + "|--微信号:" + info3.Uin + "|--群:" + bll.MyConvertClass.GetEmoji(info2.NickName));
+                    }
+                }
+            }
+            gList.Clear();
+            this.textBox6.AutoCompleteCustomSource.AddRange(emojiAdCList.ToArray());
+            this.textBox6.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+            this.textBox6.AutoCompleteSource = AutoCompleteSource.CustomSource;
+        }
+
+        private void InitializeComponent()
+        {
+            DataGridViewCellStyle style = new DataGridViewCellStyle();
+            DataGridViewCellStyle style2 = new DataGridViewCellStyle();
+            DataGridViewCellStyle style3 = new DataGridViewCellStyle();
+            this.panel1 = new Panel();
+            this.label3 = new Label();
+            this.label2 = new Label();
+            this.label1 = new Label();
+            this.label18 = new Label();
+            this.panel2 = new Panel();
+            this.textBox6 = new TextBox();
+            this.dataGridView1 = new DataGridView();
+            this.Column1 = new DataGridViewTextBoxColumn();
+            this.Column2 = new DataGridViewTextBoxColumn();
+            this.Column5 = new DataGridViewTextBoxColumn();
+            this.Column9 = new DataGridViewTextBoxColumn();
+            this.Column3 = new DataGridViewLinkColumn();
+            this.Column4 = new DataGridViewLinkColumn();
+            this.panel1.SuspendLayout();
+            this.panel2.SuspendLayout();
+            ((ISupportInitialize) this.dataGridView1).BeginInit();
+            base.SuspendLayout();
+            this.panel1.BackColor = Color.WhiteSmoke;
+            this.panel1.Controls.Add(this.label3);
+            this.panel1.Controls.Add(this.label2);
+            this.panel1.Controls.Add(this.label1);
+            this.panel1.Controls.Add(this.label18);
+            this.panel1.Controls.Add(this.panel2);
+            this.panel1.Controls.Add(this.dataGridView1);
+            this.panel1.Location = new Point(0, 50);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new Size(0x3fc, 630);
+            this.panel1.TabIndex = 10;
+            this.label3.Font = new Font("微软雅黑", 12f);
+            this.label3.ForeColor = Color.White;
+            this.label3.Image = Properties.Resources.wechat_whitedel;
+            this.label3.Location = new Point(0x335, 20);
+            this.label3.Name = "label3";
+            this.label3.Size = new Size(0x76, 30);
+            this.label3.TabIndex = 0x22;
+            this.label3.Text = "全部移除";
+            this.label3.TextAlign = ContentAlignment.MiddleCenter;
+            this.label3.Click += new EventHandler(this.label3_Click);
+            this.label2.Font = new Font("微软雅黑", 12f);
+            this.label2.ForeColor = Color.White;
+            this.label2.Image = Properties.Resources.wechat_lookall;
+            this.label2.Location = new Point(0x299, 20);
+            this.label2.Name = "label2";
+            this.label2.Size = new Size(150, 30);
+            this.label2.TabIndex = 0x21;
+            this.label2.Text = "显示所有用户";
+            this.label2.TextAlign = ContentAlignment.MiddleCenter;
+            this.label2.Click += new EventHandler(this.label2_Click);
+            this.label1.Font = new Font("微软雅黑", 12f);
+            this.label1.ForeColor = Color.White;
+            this.label1.Image = Properties.Resources.wechat_joinwhite;
+            this.label1.Location = new Point(0x20c, 20);
+            this.label1.Name = "label1";
+            this.label1.Size = new Size(0x87, 30);
+            this.label1.TabIndex = 0x20;
+            this.label1.Text = "加入黑名单";
+            this.label1.TextAlign = ContentAlignment.MiddleCenter;
+            this.label1.Click += new EventHandler(this.label1_Click);
+            this.label18.Font = new Font("微软雅黑", 12f);
+            this.label18.ForeColor = Color.White;
+            this.label18.Image = Properties.Resources.wechat_whitesearch;
+            this.label18.Location = new Point(0x1bb, 20);
+            this.label18.Name = "label18";
+            this.label18.Size = new Size(0x4b, 30);
+            this.label18.TabIndex = 0x1f;
+            this.label18.Text = "搜索";
+            this.label18.TextAlign = ContentAlignment.MiddleCenter;
+            this.label18.Click += new EventHandler(this.label18_Click);
+            this.panel2.BackgroundImage = Properties.Resources.wechat_frame;
+            this.panel2.Controls.Add(this.textBox6);
+            this.panel2.Location = new Point(0x16, 0x15);
+            this.panel2.Name = "panel2";
+            this.panel2.Size = new Size(400, 30);
+            this.panel2.TabIndex = 4;
+            this.textBox6.BorderStyle = BorderStyle.None;
+            this.textBox6.Font = new Font("微软雅黑", 11f);
+            this.textBox6.ForeColor = Color.FromArgb(0x6c, 0x6c, 0x6c);
+            this.textBox6.Location = new Point(11, 5);
+            this.textBox6.Name = "textBox6";
+            this.textBox6.Size = new Size(380, 20);
+            this.textBox6.TabIndex = 0x1d;
+            this.dataGridView1.AllowUserToAddRows = false;
+            this.dataGridView1.AllowUserToDeleteRows = false;
+            this.dataGridView1.AllowUserToResizeRows = false;
+            this.dataGridView1.Anchor = AnchorStyles.Bottom | AnchorStyles.Right | AnchorStyles.Left | AnchorStyles.Top;
+            this.dataGridView1.BackgroundColor = Color.WhiteSmoke;
+            this.dataGridView1.BorderStyle = BorderStyle.None;
+            this.dataGridView1.CellBorderStyle = DataGridViewCellBorderStyle.None;
+            this.dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+            this.dataGridView1.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
+            style.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            style.BackColor = Color.WhiteSmoke;
+            style.Font = new Font("微软雅黑", 13f);
+            style.ForeColor = SystemColors.WindowText;
+            style.SelectionBackColor = SystemColors.Highlight;
+            style.SelectionForeColor = SystemColors.HighlightText;
+            style.WrapMode = DataGridViewTriState.True;
+            this.dataGridView1.ColumnHeadersDefaultCellStyle = style;
+            this.dataGridView1.ColumnHeadersHeight = 40;
+            this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] { this.Column1, this.Column2, this.Column5, this.Column9, this.Column3, this.Column4 });
+            style2.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            style2.BackColor = Color.WhiteSmoke;
+            style2.Font = new Font("微软雅黑", 12f);
+            style2.ForeColor = Color.FromArgb(0x31, 0x31, 0x31);
+            style2.SelectionBackColor = Color.FromArgb(0xc4, 0xe3, 250);
+            style2.SelectionForeColor = Color.Black;
+            style2.WrapMode = DataGridViewTriState.False;
+            this.dataGridView1.DefaultCellStyle = style2;
+            this.dataGridView1.EnableHeadersVisualStyles = false;
+            this.dataGridView1.Location = new Point(0x16, 0x39);
+            this.dataGridView1.Name = "dataGridView1";
+            this.dataGridView1.RowHeadersVisible = false;
+            style3.Font = new Font("微软雅黑", 12f);
+            this.dataGridView1.RowsDefaultCellStyle = style3;
+            this.dataGridView1.RowTemplate.Height = 40;
+            this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridView1.Size = new Size(0x3da, 0x231);
+            this.dataGridView1.TabIndex = 3;
+            this.dataGridView1.CellClick += new DataGridViewCellEventHandler(this.dataGridView1_CellClick);
+            this.Column1.HeaderText = "编号";
+            this.Column1.Name = "Column1";
+            this.Column1.ReadOnly = true;
+            this.Column1.Resizable = DataGridViewTriState.True;
+            this.Column2.HeaderText = "微信号";
+            this.Column2.Name = "Column2";
+            this.Column2.ReadOnly = true;
+            this.Column2.Width = 150;
+            this.Column5.HeaderText = "username";
+            this.Column5.Name = "Column5";
+            this.Column5.Visible = false;
+            this.Column9.HeaderText = "昵称";
+            this.Column9.Name = "Column9";
+            this.Column9.ReadOnly = true;
+            this.Column9.Width = 400;
+            this.Column3.HeaderText = "移出黑名单";
+            this.Column3.Name = "Column3";
+            this.Column3.Resizable = DataGridViewTriState.True;
+            this.Column3.SortMode = DataGridViewColumnSortMode.Automatic;
+            this.Column3.Width = 150;
+            this.Column4.HeaderText = "移至白名单";
+            this.Column4.Name = "Column4";
+            this.Column4.Resizable = DataGridViewTriState.True;
+            this.Column4.SortMode = DataGridViewColumnSortMode.Automatic;
+            this.Column4.Width = 150;
+            base.AutoScaleDimensions = new SizeF(6f, 12f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = SystemColors.Control;
+            base.ClientSize = new Size(0x3fc, 680);
+            base.Controls.Add(this.panel1);
+            base.FormBorderStyle = FormBorderStyle.None;
+            base.Name = "BlackListSetting";
+            this.Text = "RemoveUserSettingForm";
+            this.panel1.ResumeLayout(false);
+            this.panel2.ResumeLayout(false);
+            this.panel2.PerformLayout();
+            ((ISupportInitialize) this.dataGridView1).EndInit();
+            base.ResumeLayout(false);
+        }
+
+        private void label1_Click(object sender, EventArgs e)
+        {
+            if (this.textBox6.Text.Contains("|--微信号:"))
+            {
+                string uin = bll.MyConvertClass.SubString(this.textBox6.Text, "|--微信号:", "|--群:");
+                if (string.IsNullOrEmpty(uin))
+                {
+                    MessageBox.Show("未找到此人,添加失败");
+                }
+                else
+                {
+                    string nicName = bll.MyFindClass.User_UinToNicName(uin, "");
+                    if (string.IsNullOrEmpty(nicName))
+                    {
+                        MessageBox.Show("未找到此人,添加失败");
+                    }
+                    else
+                    {
+                        bll.MyWxDBClass.AddBWInfoForUin(uin, nicName, false);
+                        this.DisData();
+                    }
+                }
+            }
+            else
+            {
+                string wxNum = this.textBox6.Text.Trim();
+                string str3 = bll.MyFindClass.User_UinToNicName(wxNum, "");
+                if (string.IsNullOrEmpty(str3))
+                {
+                    MessageBox.Show("未找到此人,添加失败");
+                }
+                else
+                {
+                    bll.MyWxDBClass.AddBWInfoForUin(wxNum, str3, false);
+                    this.DisData();
+                }
+            }
+        }
+
+        private void label18_Click(object sender, EventArgs e)
+        {
+            int i;
+            if (this.textBox6.Text.Contains("|--微信号:"))
+            {
+                for (i = 0; i < this.dataGridView1.Rows.Count; i++)
+                {
+                    if (((this.dataGridView1.Rows[i].Cells[1].Value != null) && this.textBox6.Text.Contains(this.dataGridView1.Rows[i].Cells[1].Value.ToString())) || ((this.dataGridView1.Rows[i].Cells[3].Value != null) && this.textBox6.Text.Contains(this.dataGridView1.Rows[i].Cells[3].Value.ToString())))
+                    {
+                        this.dataGridView1.Rows[i].Visible = true;
+                    }
+                    else
+                    {
+                        this.dataGridView1.Rows[i].Visible = false;
+                    }
+                }
+            }
+            else
+            {
+                for (i = 0; i < this.dataGridView1.Rows.Count; i++)
+                {
+                    if (((this.dataGridView1.Rows[i].Cells[1].Value != null) && this.dataGridView1.Rows[i].Cells[1].Value.ToString().Contains(this.textBox6.Text)) || ((this.dataGridView1.Rows[i].Cells[3].Value != null) && this.dataGridView1.Rows[i].Cells[3].Value.ToString().Contains(this.textBox6.Text)))
+                    {
+                        this.dataGridView1.Rows[i].Visible = true;
+                    }
+                    else
+                    {
+                        this.dataGridView1.Rows[i].Visible = false;
+                    }
+                }
+            }
+        }
+
+        private void label2_Click(object sender, EventArgs e)
+        {
+            for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
+            {
+                this.dataGridView1.Rows[i].Visible = true;
+            }
+        }
+
+        private void label3_Click(object sender, EventArgs e)
+        {
+            bll.MyWxDBClass.DelAllBWInfo(false);
+            this.DisData();
         }
     }
 }

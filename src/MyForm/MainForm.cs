@@ -28,6 +28,7 @@ namespace BRARITIA.MyForm
         public MainForm()
         {
             Text = Properties.Settings.Default.HeadTxt;
+            MyWxDBClass.LoadBWInfo();
         }
     }
 }
