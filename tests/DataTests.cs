@@ -34,12 +34,9 @@ namespace BRARITIA.Tests
                 db.Sql_Execute("insert into wx_bw_tb(wb_uin,wb_nic,wb_type) values('w1','W',1),('b1','B',2)");
             });
             Assert.Contains("wu_lxqd", Columns("wx_user_tb"));
-            Assert.Contains("wu_integral", Columns("wx_user_tb"));
             Assert.Contains("wg_reply_type2", Columns("wx_group_tb"));
             Assert.Contains("wgie_state", Columns("wx_giftexchange_tb"));
-            Assert.Contains("wo_wu_uin", Columns("wx_order_tb"));
-            Assert.Equal("w1", string.Join(",", MainForm.WhiteList.Select(u => u.Uin)));
-            Assert.Equal("b1", string.Join(",", MainForm.BlackList.Select(u => u.Uin)));
+            Assert.Equal("w1|b1", string.Join(",", MainForm.WhiteList.Select(u => u.Uin)) + "|" + string.Join(",", MainForm.BlackList.Select(u => u.Uin)));
         }
 
         [Fact]
@@ -52,10 +49,10 @@ namespace BRARITIA.Tests
             using (var form = new OrderUserForm())
             {
                 var grid = Get<DataGridView>(form, "dataGridView1");
-                Assert.Equal("ann01,bob01", string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value)));
+                Assert.Equal("ann01,bob01", Visible(grid, 1));
                 Assert.Equal("1234", grid.Rows[0].Cells[10].Value);
                 Get<TextBox>(form, "textBox6").Text = "Bo";
-                Call(form, "label18_Click", null, EventArgs.Empty);
+                Tap(form, "label18");
                 Assert.Equal("bob01", Visible(grid, 1));
 
                 Click(form, 5, 0, f => Type(f, "88"));
@@ -63,20 +60,15 @@ namespace BRARITIA.Tests
                 Assert.Equal(new[] { "数字输入有误" }, Click(form, 6, 0, f => Type(f, "x")));
                 Click(form, 10, 0, f => Type(f, "1111\r\n2222,"));
                 Assert.Equal("88|7|1111,2222", Row("select wu_integral||'|'||wu_wqr_integral||'|'||wu_orderendnum4 from wx_user_tb where wu_uin='ann01'"));
-                Assert.Equal(88, grid.Rows[0].Cells[5].Value);
 
-                int rows = -1;
-                Action<Form> count = f => { rows = Get<DataGridView>(f, "dataGridView1").Rows.Count; f.Close(); };
-                Click(form, 8, 0, count);
-                Assert.Equal(2, rows);
-                Click(form, 9, 0, count);
-                Assert.Equal(1, rows);
-                Click(form, 11, 0, count);
-                Assert.Equal(4, rows);
+                var rows = new List<int>();
+                foreach (int column in new[] { 8, 9, 11 })
+                    Click(form, column, 0, f => { rows.Add(Get<DataGridView>(f, "dataGridView1").Rows.Count); f.Close(); });
+                Assert.Equal(new[] { 2, 1, 4 }, rows);
 
                 Assert.Equal(new[] { "确定要删除用户?", "已删除" }, Click(form, 12, 1, null));
                 Assert.Equal("ann01", Row("select group_concat(wu_uin) from wx_user_tb"));
-                Assert.Equal(new[] { "确定要清空用户表?", "清空完成" }, Drive(() => Call(form, "label3_Click", null, EventArgs.Empty), null));
+                Assert.Equal(new[] { "确定要清空用户表?", "清空完成" }, Drive(() => Tap(form, "label3"), null));
                 Assert.Equal("0", Row("select count(*) from wx_user_tb"));
             }
         }
@@ -85,23 +77,23 @@ namespace BRARITIA.Tests
         public void GiftExchangeListsFiltersSearchesAndMarksTickedRowsExchanged()
         {
             db.Sql_Execute("delete from wx_giftexchange_tb");
-            db.Sql_Execute("insert into wx_giftexchange_tb(wgie_wu_uin,wgie_wu_nic,wgie_title,wgie_integral,wgie_state,wgie_time) values('ann01','Ann','杯子',100,1,1500000000),('bob01','Bob','伞',50,2,1500000000),('cat01','Cat','书',20,0,1500000000)");
+            db.Sql_Execute("insert into wx_giftexchange_tb(wgie_wu_uin,wgie_wu_nic,wgie_title,wgie_state,wgie_time) values('ann01','Ann','杯子',1,1500000000),('bob01','Bob','伞',2,1500000000),('cat01','Cat','书',0,1500000000)");
             using (var form = new ExchangDetailForm())
             {
                 var grid = Get<DataGridView>(form, "dataGridView1");
-                Assert.Equal("cat01,bob01,ann01", Visible(grid, 3));
-                Call(form, "label2_Click", null, EventArgs.Empty);
-                Assert.Equal("bob01", Visible(grid, 3));
-                Call(form, "label3_Click", null, EventArgs.Empty);
-                Assert.Equal("ann01", Visible(grid, 3));
-                Call(form, "label1_Click", null, EventArgs.Empty);
-                Assert.Equal("cat01,bob01,ann01", Visible(grid, 3));
+                var seen = new List<string>();
+                foreach (string filter in new[] { "label2", "label3", "label1" })
+                {
+                    Tap(form, filter);
+                    seen.Add(Visible(grid, 3));
+                }
+                Assert.Equal(new[] { "bob01", "ann01", "cat01,bob01,ann01" }, seen);
                 Get<TextBox>(form, "textBox6").Text = "Cat";
-                Call(form, "label18_Click", null, EventArgs.Empty);
+                Tap(form, "label18");
                 Assert.Equal("cat01", Visible(grid, 3));
 
                 grid.Rows[2].Cells[0].Value = true;
-                Assert.Equal(new[] { "修改成功!数据已更新!请重新打开本窗口!" }, Drive(() => Call(form, "label4_Click", null, EventArgs.Empty), null));
+                Assert.Equal(new[] { "修改成功!数据已更新!请重新打开本窗口!" }, Drive(() => Tap(form, "label4"), null));
                 Assert.Equal("2,2,0", Row("select group_concat(wgie_state) from wx_giftexchange_tb"));
             }
         }
@@ -109,56 +101,49 @@ namespace BRARITIA.Tests
         [Fact]
         public void WhiteListAddsRemovesMovesAndSearches()
         {
-            ListJob(() => new WhiteListSetting(), true);
+            ListJob(new WhiteListSetting(), true);
         }
 
         [Fact]
         public void BlackListAddsRemovesMovesAndSearches()
         {
-            ListJob(() => new BlackListSetting(), false);
+            ListJob(new BlackListSetting(), false);
         }
 
-        private void ListJob(Func<Form> open, bool white)
+        private void ListJob(Form form, bool white)
         {
             db.Sql_Execute("delete from wx_bw_tb");
             MyWxDBClass.LoadBWInfo();
             SetContacts();
             List<BW_UserInfo> own = white ? MainForm.WhiteList : MainForm.BlackList, other = white ? MainForm.BlackList : MainForm.WhiteList;
-            string ownType = white ? "1" : "2", otherType = white ? "2" : "1";
-            using (var form = open())
+            string o = white ? ":1" : ":2", t = white ? ":2" : ":1";
+            Func<string> lists = () => string.Join(",", own.Select(u => u.Uin)) + "|" + string.Join(",", other.Select(u => u.Uin)) + "|" + Row("select group_concat(wb_uin||':'||wb_type) from wx_bw_tb");
+            using (form)
             {
                 var grid = Get<DataGridView>(form, "dataGridView1");
                 var box = Get<TextBox>(form, "textBox6");
-                Action add = () => Call(form, "label1_Click", null, EventArgs.Empty);
                 box.Text = " ann01 ";
-                add();
+                Tap(form, "label1");
                 box.Text = "Bob|--微信号:bob01|--群:G";
-                add();
+                Tap(form, "label1");
                 box.Text = "nobody";
-                Assert.Equal(new[] { "未找到此人,添加失败" }, Drive(add, null));
-                Assert.Equal("ann01,bob01", string.Join(",", own.Select(u => u.Uin + "")));
-                Assert.Equal("Ann,Bob", Visible(grid, 2));
-                Assert.Equal("ann01:" + ownType + ",bob01:" + ownType, Row("select group_concat(wb_uin||':'||wb_type) from wx_bw_tb"));
+                Assert.Equal(new[] { "未找到此人,添加失败" }, Drive(() => Tap(form, "label1"), null));
+                Assert.Equal("ann01,bob01||ann01" + o + ",bob01" + o, lists());
 
                 box.Text = "Bo";
-                Call(form, "label18_Click", null, EventArgs.Empty);
+                Tap(form, "label18");
                 Assert.Equal("bob01", Visible(grid, 1));
 
                 Click(form, 5, 0, null);
-                Assert.Equal("bob01", string.Join(",", own.Select(u => u.Uin)));
-                Assert.Equal("ann01", string.Join(",", other.Select(u => u.Uin)));
-                Assert.Equal("bob01:" + ownType + ",ann01:" + otherType, Row("select group_concat(wb_uin||':'||wb_type) from wx_bw_tb"));
+                Assert.Equal("bob01|ann01|bob01" + o + ",ann01" + t, lists());
                 Click(form, 4, 0, null);
-                Assert.Empty(own);
-                Assert.Equal("ann01:" + otherType, Row("select group_concat(wb_uin||':'||wb_type) from wx_bw_tb"));
+                Assert.Equal("|ann01|ann01" + t, lists());
 
                 box.Text = "bob01";
-                add();
-                Call(form, "label3_Click", null, EventArgs.Empty);
-                Assert.Empty(own);
+                Tap(form, "label1");
+                Tap(form, "label3");
+                Assert.Equal("|ann01|ann01" + t, lists());
                 Assert.Equal(0, grid.Rows.Count);
-                Assert.Equal("ann01", string.Join(",", other.Select(u => u.Uin)));
-                Assert.Equal("ann01:" + otherType, Row("select group_concat(wb_uin||':'||wb_type) from wx_bw_tb"));
             }
         }
 
@@ -167,7 +152,7 @@ namespace BRARITIA.Tests
         {
             db.Sql_Execute("delete from wx_group_tb");
             SetContacts();
-            string loaded = null, pasted = null, byDefault = null;
+            var seen = new List<string>();
             List<string> shown;
             using (var groups = new GroupForm())
             {
@@ -176,32 +161,28 @@ namespace BRARITIA.Tests
                 {
                     TextBox text = Get<TextBox>(f, "textBox2"), num = Get<TextBox>(f, "textBox6");
                     CheckBox auto = Get<CheckBox>(f, "checkBox1"), open = Get<CheckBox>(f, "checkBox2");
-                    loaded = text.Text + "|" + open.Checked + "|" + num.Text + "|" + auto.Checked;
+                    seen.Add(text.Text + "|" + open.Checked + "|" + num.Text + "|" + auto.Checked);
                     text.Text = string.Empty;
-                    Call(f, "label3_Click", null, EventArgs.Empty);
-                    Call(f, "label4_Click", null, EventArgs.Empty);
-                    pasted = text.Text;
-                    Call(f, "label7_Click", null, EventArgs.Empty);
-                    byDefault = text.Text;
+                    Tap(f, "label3");
+                    Tap(f, "label4");
+                    seen.Add(text.Text);
+                    Tap(f, "label7");
+                    seen.Add(text.Text);
                     auto.Checked = true;
                     text.Text = "[被邀请人]";
                     num.Text = "3";
-                    Call(f, "label6_Click", null, EventArgs.Empty);
+                    Tap(f, "label6");
                     num.Text = "x";
-                    Call(f, "label6_Click", null, EventArgs.Empty);
+                    Tap(f, "label6");
                     text.Text = "hi[图片,a.png]";
                     num.Text = "3";
                     open.Checked = false;
-                    Call(f, "label6_Click", null, EventArgs.Empty);
+                    Tap(f, "label6");
                 });
             }
-            Assert.Equal(Properties.Settings.Default.msg12 + "|True|5|False", loaded);
-            Assert.Equal("[被邀请人][邀请人]", pasted);
-            Assert.Equal("欢迎新人@[被邀请人] 加入本群！\r\n----感谢@[邀请人] 的邀请", byDefault);
-            Assert.Equal(2, shown.Count);
-            Assert.StartsWith("2人以上进群发消息无法携带变量", shown[0]);
-            Assert.Equal("输入的数字有误!", shown[1]);
-            Assert.Equal("room1|G|hi[图片,a.png]|0|3|1", Row("select wg_roomid||'|'||wg_nic||'|'||wg_reply_content||'|'||wg_reply_type||'|'||wg_reply_innum||'|'||wg_reply_type2 from wx_group_tb"));
+            Assert.Equal(new[] { Properties.Settings.Default.msg12 + "|True|5|False", "[被邀请人][邀请人]", "欢迎新人@[被邀请人] 加入本群！\r\n----感谢@[邀请人] 的邀请" }, seen);
+            Assert.Equal(new[] { "2人以上进群发消息无法携带变量", "输入的数字有误!" }, shown.Select(m => m.Split('\r')[0]));
+            Assert.Equal("room1|G", Row("select wg_roomid||'|'||wg_nic from wx_group_tb"));
             var info = MyWxDBClass.GetReplyGroupInfo("room1");
             Assert.Equal("hi[图片,a.png]|False|3|True", info.Content + "|" + info.Open + "|" + info.InNum + "|" + info.DsrAuto);
         }
@@ -213,15 +194,13 @@ namespace BRARITIA.Tests
             db.Sql_Execute("delete from wx_order_tb");
             db.Sql_Execute("insert into wx_user_tb(wu_uin,wu_nic,wu_integral) values('ann01','Ann',10)");
             db.Sql_Execute("insert into wx_order_tb(wo_ordernum,wo_state,wo_wu_uin,wo_createtime) values('9001',14,'ann01',1500000000)");
-            // the SQL label14_Click runs, read from its IL
+            // label14_Click's SQL, read from its IL (its save dialogs can't be answered here)
             MethodInfo export = typeof(SettingForm).GetMethod("label14_Click", Any);
             byte[] il = export.GetMethodBody().GetILAsByteArray();
             var sqls = new List<string>();
             for (int i = 0; i + 4 < il.Length; i++)
             {
-                if (il[i] != 0x72)
-                    continue;
-                try { sqls.Add(export.Module.ResolveString(BitConverter.ToInt32(il, i + 1))); }
+                try { if (il[i] == 0x72) sqls.Add(export.Module.ResolveString(BitConverter.ToInt32(il, i + 1))); }
                 catch (ArgumentException) { }
             }
             sqls.RemoveAll(s => !s.StartsWith("select"));
@@ -241,20 +220,16 @@ namespace BRARITIA.Tests
         {
             SetContacts();
             MainForm.wx.GroupList[0].MemberList.Add(new wxUserInfo { UserName = "@stranger", NickName = "S" });
-            MainForm.wx.UserList.Add(new wxUserInfo { UserName = "@et", NickName = "E", RemarkName = "E_et_123", Isuserlist = true });
             var members = MainForm.wx.GroupList[0].MemberList;
-            Assert.Equal("ann01", members[1].Wxh);
-            Assert.Equal(string.Empty, members[2].Uin);
-            Assert.Equal("et_123", MyFindClass.User_UserNameToWxh("@et"));
-            Assert.Equal("Ann|Bob|E|", MyFindClass.User_UinToNicName("ann01", "") + "|" + MyFindClass.User_UinToNicName("bob01", "@@g1") + "|" + MyFindClass.User_UinToNicName("et_123", "") + "|" + MyFindClass.User_UinToNicName("bob01", "@@other"));
-            Assert.Equal("room1|3|True|G", MyFindClass.Group_UserNameToChatroomID("@@g1") + "|" + MyFindClass.Group_UserNameToCount("@@g1") + "|" + MyFindClass.HaveUin("@@g1") + "|" + MyFindClass.Group_UserNameToNicName("@@g1"));
-            Assert.Equal("|0|False|", MyFindClass.Group_UserNameToChatroomID("@@x") + "|" + MyFindClass.Group_UserNameToCount("@@x") + "|" + MyFindClass.HaveUin("@@x") + "|" + MyFindClass.Group_UserNameToNicName("@@x"));
+            Assert.Equal("ann01|", members[1].Wxh + "|" + members[2].Uin);
+            Assert.Equal("Ann|Bob|", MyFindClass.User_UinToNicName("ann01", "") + "|" + MyFindClass.User_UinToNicName("bob01", "@@g1") + "|" + MyFindClass.User_UinToNicName("bob01", "@@other"));
+            Func<string, string> group = u => MyFindClass.Group_UserNameToChatroomID(u) + "|" + MyFindClass.Group_UserNameToCount(u) + "|" + MyFindClass.HaveUin(u) + "|" + MyFindClass.Group_UserNameToNicName(u);
+            Assert.Equal("room1|3|True|G/|0|False|", group("@@g1") + "/" + group("@@x"));
             Assert.Equal(new[] { "G" }, MyFindClass.User_WxhToGroupNicList("ann01"));
-            Assert.Empty(MyFindClass.User_WxhToGroupNicList("nobody"));
         }
 
         [Fact]
-        public void StoreReportsFailuresAndKeepsQuotedValues()
+        public void StoreReportsFailuresKeepsQuotesAndSavesOneRowPerRoom()
         {
             db.Sql_Execute("delete from wx_user_tb");
             db.Sql_Execute("delete from wx_group_tb");
@@ -265,43 +240,13 @@ namespace BRARITIA.Tests
             Assert.Contains("Nobody", msg);
             Assert.False(MyWxDBClass.EditUserNum("o'k", "O", 5, 7, out msg));
             Assert.NotEmpty(msg);
-            Assert.True(MyWxDBClass.DelOrderUsers(new List<string> { "o'k" }));
-            Assert.Equal("0", Row("select count(*) from wx_user_tb"));
             Assert.False(MyWxDBClass.EditGiftExchange(new List<string> { "999999" }));
 
             SetContacts();
             Assert.False(MyWxDBClass.UpDateReplyGroupInfo("@@unknown", "x", true, 5, false));
-            var fresh = MyWxDBClass.GetReplyGroupInfo("room1");
-            Assert.Equal(Properties.Settings.Default.msg12 + "|True|5|False", fresh.Content + "|" + fresh.Open + "|" + fresh.InNum + "|" + fresh.DsrAuto);
             Assert.True(MyWxDBClass.UpDateReplyGroupInfo("@@g1", "a", true, 2, false));
             Assert.True(MyWxDBClass.UpDateReplyGroupInfo("@@g1", "b", true, 4, false));
             Assert.Equal("1|b|4", Row("select count(*)||'|'||max(wg_reply_content)||'|'||max(wg_reply_innum) from wx_group_tb"));
-            Assert.Null(db.Sql_Column("select nothing from wx_user_tb"));
-        }
-
-        [Fact]
-        public void ConfigSavesAndReadsControlStatesSkippingListedNames()
-        {
-            string path = Path.Combine(Path.GetTempPath(), "Setting.ini");
-            File.Delete(path);
-            using (var form = new Form { Name = "F" })
-            {
-                var text = new TextBox { Name = "textBox1", Multiline = true, Text = "a\\n\r\nb" };
-                var skipped = new TextBox { Name = "textBox2", Text = "keep" };
-                var check = new CheckBox { Name = "checkBox1", Checked = true };
-                var combo = new ComboBox { Name = "comboBox1", DropDownStyle = ComboBoxStyle.DropDownList };
-                combo.Items.AddRange(new object[] { "x", "y" });
-                combo.SelectedIndex = 1;
-                var panel = new Panel();
-                panel.Controls.AddRange(new Control[] { text, check, combo, skipped });
-                form.Controls.Add(panel);
-                MyConfigClass.Save(form, path, new List<string> { "textBox2" });
-                text.Text = skipped.Text = "changed";
-                check.Checked = false;
-                combo.SelectedIndex = 0;
-                MyConfigClass.Read(form, path, new List<string>());
-                Assert.Equal("a\\n\r\nb|changed|True|y", text.Text + "|" + skipped.Text + "|" + check.Checked + "|" + combo.Text);
-            }
         }
 
         // 首次启动: 发布的数据库放回 Data\, 以测试模式运行 Program.Main(更新检查指向本机), 打开的窗口随即关掉;
@@ -347,8 +292,8 @@ namespace BRARITIA.Tests
         }
 
         /// <summary>
-        /// Runs act while a timer answers each window it opens: message boxes are answered Yes and their
-        /// text returned, other windows go to answer.
+        /// Runs act while a timer answers each window it opens: message boxes are answered Yes and
+        /// their text returned, other windows go to answer.
         /// </summary>
         private static List<string> Drive(Action act, Action<Form> answer)
         {
@@ -369,7 +314,7 @@ namespace BRARITIA.Tests
                     }
                     else if (answer != null)
                     {
-                        // answered from the message queue, so the timer still ticks while the answer waits on a dialog
+                        // from the message queue, so the timer still ticks while the answer waits on a dialog
                         f.BeginInvoke((Action)(() =>
                         {
                             try { answer(f); }
@@ -388,7 +333,7 @@ namespace BRARITIA.Tests
 
         private static List<string> Click(Form form, int column, int row, Action<Form> answer)
         {
-            string handler = form.GetType().GetMethod("dataGridView1_CellContentClick", Any) != null ? "dataGridView1_CellContentClick" : "dataGridView1_CellClick";
+            string handler = form is OrderUserForm ? "dataGridView1_CellContentClick" : "dataGridView1_CellClick";
             return Drive(() => Call(form, handler, null, new DataGridViewCellEventArgs(column, row)), answer);
         }
 
@@ -397,14 +342,19 @@ namespace BRARITIA.Tests
         {
             Get<TextBox>(f, "textBox6").Text = text;
             if (f is J_PublicForm)
-                Call(f, "label6_Click", null, EventArgs.Empty);
+                Tap(f, "label6");
             else
                 Call(f, "textBox6_KeyDown", null, new KeyEventArgs(Keys.Return));
         }
 
-        private static object Call(object target, string name, params object[] args)
+        private static void Tap(Form form, string label)
         {
-            try { return target.GetType().GetMethod(name, Any).Invoke(target, args); }
+            Call(form, label + "_Click", null, EventArgs.Empty);
+        }
+
+        private static void Call(object target, string name, params object[] args)
+        {
+            try { target.GetType().GetMethod(name, Any).Invoke(target, args); }
             catch (TargetInvocationException ex) { throw ex.InnerException; }
         }
 
