@@ -98,7 +98,7 @@ namespace BRARITIA.Tests
             Assert.False(MainForm.IsMonitoring);
         }
 
-        [Fact(Skip = "needs [data]: MyFindClass.HaveUin true for a synced group, MsgForm showing its text")]
+        [Fact]
         public void MonitoringStartsAndStopsForSyncedGroupsAndTheStatusLinkShowsMsg20()
         {
             DataGridView grid = Login();

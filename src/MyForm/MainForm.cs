@@ -53,6 +53,7 @@ namespace BRARITIA.MyForm
             initialization();
             ReplyContentFriendsList = AutoReplyForm.ReadList(AutoReplyForm.FriendsPath);
             ReplyContentGroupList = AutoReplyForm.ReadList(AutoReplyForm.GroupPath);
+            MyWxDBClass.LoadBWInfo();
         }
 
         private void initialization()
