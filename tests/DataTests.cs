@@ -195,14 +195,7 @@ namespace BRARITIA.Tests
             db.Sql_Execute("insert into wx_user_tb(wu_uin,wu_nic,wu_integral) values('ann01','Ann',10)");
             db.Sql_Execute("insert into wx_order_tb(wo_ordernum,wo_state,wo_wu_uin,wo_createtime) values('9001',14,'ann01',1500000000)");
             // label14_Click's SQL, read from its IL (its save dialogs can't be answered here)
-            MethodInfo export = typeof(SettingForm).GetMethod("label14_Click", Any);
-            byte[] il = export.GetMethodBody().GetILAsByteArray();
-            var sqls = new List<string>();
-            for (int i = 0; i + 4 < il.Length; i++)
-            {
-                try { if (il[i] == 0x72) sqls.Add(export.Module.ResolveString(BitConverter.ToInt32(il, i + 1))); }
-                catch (ArgumentException) { }
-            }
+            List<string> sqls = Literals(typeof(SettingForm).GetMethod("label14_Click", Any));
             sqls.RemoveAll(s => !s.StartsWith("select"));
             Assert.Equal(2, sqls.Count);
             for (int i = 0; i < 2; i++)
@@ -249,35 +242,35 @@ namespace BRARITIA.Tests
             Assert.Equal("1|b|4", Row("select count(*)||'|'||max(wg_reply_content)||'|'||max(wg_reply_innum) from wx_group_tb"));
         }
 
-        // 首次启动: 发布的数据库放回 Data\, 以测试模式运行 Program.Main(更新检查指向本机), 打开的窗口随即关掉;
-        // Main 在 Application.StartupPath(测试运行器的目录)下建的空 Data 目录删掉
-        private void FirstStart(Action beforeMain)
+        // 首次启动: 发布的数据库放回 Data\, 执行 Program.Main 的升级语句(在授权登录之后, 测试不越过授权),
+        // 再像程序那样建 MainForm 读入黑白名单
+        private void FirstStart(Action beforeUpgrade)
         {
             started = true;
             File.Copy(Path.Combine(Path.GetDirectoryName(Sqlite_helper.DBPath), "shipped.db"), Sqlite_helper.DBPath, true);
-            beforeMain();
-            var settings = Properties.Settings.Default;
-            var server = new Stubs.StubServer();
-            server.Start();
-            server.Routes["/" + settings.ProName + "/version.txt"] = r => Stubs.StubReply.Text(settings.ver);
-            string serverPath = settings.ServerPath, cwd = Environment.CurrentDirectory, made = Path.Combine(Application.StartupPath, "Data");
-            bool had = Directory.Exists(made);
-            settings.ServerPath = server.Url;
-            settings.Test = true;
-            try
+            beforeUpgrade();
+            Assert.Equal("0", db.Sql_Column("SELECT COUNT(*) FROM sqlite_master where type='table' and name='wx_ordergroup_tb'")[0]);
+            List<string> upgrade = Literals(typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static));
+            upgrade.RemoveAll(sql => !sql.StartsWith("ALTER TABLE") && !sql.StartsWith("CREATE TABLE"));
+            Assert.Equal(16, upgrade.Count);
+            foreach (string sql in upgrade)
+                Assert.True(db.Sql_Execute(sql) >= 0, sql);
+            new MainForm().Dispose();
+        }
+
+        /// <summary>
+        /// The string literals a method loads, in order.
+        /// </summary>
+        private static List<string> Literals(MethodInfo method)
+        {
+            byte[] il = method.GetMethodBody().GetILAsByteArray();
+            var literals = new List<string>();
+            for (int i = 0; i + 4 < il.Length; i++)
             {
-                MethodInfo main = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
-                Drive(() => main.Invoke(null, new object[] { new string[0] }), f => f.Close());
+                try { if (il[i] == 0x72) literals.Add(method.Module.ResolveString(BitConverter.ToInt32(il, i + 1))); }
+                catch (ArgumentException) { }
             }
-            finally
-            {
-                settings.Test = false;
-                settings.ServerPath = serverPath;
-                Environment.CurrentDirectory = cwd;
-                if (!had && Directory.Exists(made) && !Directory.EnumerateFileSystemEntries(made).Any())
-                    Directory.Delete(made);
-                server.Stop();
-            }
+            return literals;
         }
 
         private static void SetContacts()
