@@ -220,6 +220,34 @@ namespace BRARITIA.Tests
             return text;
         }
 
+        [Fact]
+        public void MessagesFromTheServerAreAnsweredThroughTheQueue()
+        {
+            var settings = Properties.Settings.Default;
+            bool autoAdd = settings.user_autoaddme;
+            WeChatServer.Person sunQi = server.People.Find(p => p.NickName == "孙七");
+            Login();
+            MainForm.MonitorList.Add(Init);
+            MyWxDBClass.AddBWInfoForUin(sunQi.Alias, sunQi.NickName, false);
+            try
+            {
+                // 被拉进监控群的黑名单成员: 欢迎语和踢人都到了服务器
+                server.PushInvite(Init, ZhangSan, sunQi);
+                Until(() => server.Done.Contains("del " + Init + " " + sunQi.UserName));
+                Assert.Contains(server.Done, d => d.StartsWith("text " + Init + " 欢迎新人@孙七"));
+
+                settings.user_autoaddme = true;
+                server.PushFriendRequest("@newfriend", "新朋友", "ticket1", "你好");
+                Until(() => server.Done.Contains("text @newfriend " + settings.msg13.Replace("[昵称]", "新朋友")));
+                Assert.Contains("verify @newfriend", server.Done);
+            }
+            finally
+            {
+                settings.user_autoaddme = autoAdd;
+                MyWxDBClass.DelBWInfoForUin(sunQi.Alias, false);
+            }
+        }
+
         private static void Until(Func<bool> condition)
         {
             DateTime end = DateTime.Now.AddSeconds(15);
