@@ -82,7 +82,7 @@ namespace BRARITIA.Tests
             return r;
         }
 
-        static void OnSyncRound() { typeof(wxAction).GetMethod("OnSyncRound", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(MainForm.wx, null); }
+        static void OnSyncRound() { Reach.Call(MainForm.wx, "OnSyncRound"); }
 
         [Fact]
         public void KickCommandFromOwnerRemovesAndAnnouncesOthersAreIgnored()
@@ -121,7 +121,7 @@ namespace BRARITIA.Tests
             {
                 Control box = form.Controls.Find("textBox2", true)[0];
                 box.Text = "[昵称]被请出";
-                typeof(RemoveUserSettingForm).GetMethod("label6_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                Reach.Call(form, "label6_Click", null, EventArgs.Empty);
             }
             MainForm.wx.DealMsg(new AddMsgList { MsgType = 10000, FromUserName = G, Content = "\"主人\"邀请\"张三、黑黑\"加入了群聊" });
             DropWelcome();

@@ -176,7 +176,7 @@ namespace BRARITIA.Tests
                 {
                     var box = (CheckedListBox)form.Controls.Find("checkedListBox1", true)[0];
                     box.SetItemChecked(box.Items.IndexOf("测试群"), true);
-                    typeof(SelectGroup).GetMethod("label6_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Reach.Call(form, "label6_Click", null, EventArgs.Empty);
                 }
                 AddMsgList request = Msg(37, "fmessage", "");
                 request.RecommendInfo = new RecommendInfo { UserName = "@new", NickName = "新人", Ticket = "t1" };
@@ -209,13 +209,13 @@ namespace BRARITIA.Tests
                 using (var form = new AutoReplyForm(ref MainForm.ReplyContentGroupList))
                 {
                     Func<string, Control> find = n => form.Controls.Find(n, true)[0];
-                    Action<string> click = n => typeof(AutoReplyForm).GetMethod(n, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Action<string> click = n => Reach.Call(form, n, null, EventArgs.Empty);
                     find("textBox1").Text = "地址";
                     find("textBox2").Text = "北京[图片,a.png]";
                     click("label3_Click");
                     Assert.Equal("北京[图片,a.png]", MainForm.ReplyContentGroupList[1].ReplyContent);
 
-                    typeof(AutoReplyForm).GetMethod("dataGridView1_CellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, new DataGridViewCellEventArgs(1, 0) });
+                    Reach.Call(form, "dataGridView1_CellClick", null, new DataGridViewCellEventArgs(1, 0));
                     click("label5_Click");
                 }
                 Assert.Equal(new[] { "地址" }, AutoReplyForm.ReadList(AutoReplyForm.GroupPath).Select(r => r.Key));

@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
+using static BRARITIA.Tests.Reach;
 using static BRARITIA.bll.MyInfoClass;
 
 namespace BRARITIA.Tests
@@ -48,10 +49,10 @@ namespace BRARITIA.Tests
             db.Sql_Execute("insert into wx_order_tb(wo_ordernum,wo_state,wo_wu_uin) values('1',3,'ann01'),('2',14,'ann01'),('3',12,'ann01'),('4',13,'ann01'),('5',12,'bob01')");
             using (var form = new OrderUserForm())
             {
-                var grid = Get<DataGridView>(form, "dataGridView1");
+                var grid = Field<DataGridView>(form, "dataGridView1");
                 Assert.Equal("ann01,bob01", Visible(grid, 1));
                 Assert.Equal("1234", grid.Rows[0].Cells[10].Value);
-                Get<TextBox>(form, "textBox6").Text = "Bo";
+                Field<TextBox>(form, "textBox6").Text = "Bo";
                 Tap(form, "label18");
                 Assert.Equal("bob01", Visible(grid, 1));
 
@@ -63,7 +64,7 @@ namespace BRARITIA.Tests
 
                 var rows = new List<int>();
                 foreach (int column in new[] { 8, 9, 11 })
-                    Click(form, column, 0, f => { rows.Add(Get<DataGridView>(f, "dataGridView1").Rows.Count); f.Close(); });
+                    Click(form, column, 0, f => { rows.Add(Field<DataGridView>(f, "dataGridView1").Rows.Count); f.Close(); });
                 Assert.Equal(new[] { 2, 1, 4 }, rows);
 
                 Assert.Equal(new[] { "确定要删除用户?", "已删除" }, Click(form, 12, 1, null));
@@ -80,7 +81,7 @@ namespace BRARITIA.Tests
             db.Sql_Execute("insert into wx_giftexchange_tb(wgie_wu_uin,wgie_wu_nic,wgie_title,wgie_state,wgie_time) values('ann01','Ann','杯子',1,1500000000),('bob01','Bob','伞',2,1500000000),('cat01','Cat','书',0,1500000000)");
             using (var form = new ExchangDetailForm())
             {
-                var grid = Get<DataGridView>(form, "dataGridView1");
+                var grid = Field<DataGridView>(form, "dataGridView1");
                 var seen = new List<string>();
                 foreach (string filter in new[] { "label2", "label3", "label1" })
                 {
@@ -88,7 +89,7 @@ namespace BRARITIA.Tests
                     seen.Add(Visible(grid, 3));
                 }
                 Assert.Equal(new[] { "bob01", "ann01", "cat01,bob01,ann01" }, seen);
-                Get<TextBox>(form, "textBox6").Text = "Cat";
+                Field<TextBox>(form, "textBox6").Text = "Cat";
                 Tap(form, "label18");
                 Assert.Equal("cat01", Visible(grid, 3));
 
@@ -120,8 +121,8 @@ namespace BRARITIA.Tests
             Func<string> lists = () => string.Join(",", own.Select(u => u.Uin)) + "|" + string.Join(",", other.Select(u => u.Uin)) + "|" + Row("select group_concat(wb_uin||':'||wb_type) from wx_bw_tb");
             using (form)
             {
-                var grid = Get<DataGridView>(form, "dataGridView1");
-                var box = Get<TextBox>(form, "textBox6");
+                var grid = Field<DataGridView>(form, "dataGridView1");
+                var box = Field<TextBox>(form, "textBox6");
                 box.Text = " ann01 ";
                 Tap(form, "label1");
                 box.Text = "Bob|--微信号:bob01|--群:G";
@@ -159,8 +160,8 @@ namespace BRARITIA.Tests
                 GroupForm.UpdateGroup();
                 shown = Click(groups, 7, 0, f =>
                 {
-                    TextBox text = Get<TextBox>(f, "textBox2"), num = Get<TextBox>(f, "textBox6");
-                    CheckBox auto = Get<CheckBox>(f, "checkBox1"), open = Get<CheckBox>(f, "checkBox2");
+                    TextBox text = Field<TextBox>(f, "textBox2"), num = Field<TextBox>(f, "textBox6");
+                    CheckBox auto = Field<CheckBox>(f, "checkBox1"), open = Field<CheckBox>(f, "checkBox2");
                     seen.Add(text.Text + "|" + open.Checked + "|" + num.Text + "|" + auto.Checked);
                     text.Text = string.Empty;
                     Tap(f, "label3");
@@ -333,7 +334,7 @@ namespace BRARITIA.Tests
         // J_EditNumForm confirms with Enter, J_PublicForm with its 确定 label
         private static void Type(Form f, string text)
         {
-            Get<TextBox>(f, "textBox6").Text = text;
+            Field<TextBox>(f, "textBox6").Text = text;
             if (f is J_PublicForm)
                 Tap(f, "label6");
             else
@@ -343,17 +344,6 @@ namespace BRARITIA.Tests
         private static void Tap(Form form, string label)
         {
             Call(form, label + "_Click", null, EventArgs.Empty);
-        }
-
-        private static void Call(object target, string name, params object[] args)
-        {
-            try { target.GetType().GetMethod(name, Any).Invoke(target, args); }
-            catch (TargetInvocationException ex) { throw ex.InnerException; }
-        }
-
-        private static T Get<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, Any).GetValue(target);
         }
 
         private static string Visible(DataGridView grid, int cell)

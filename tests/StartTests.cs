@@ -56,7 +56,7 @@ namespace BRARITIA.Tests
                     if (form is UpdateForm)
                     {
                         log = form.Controls["panel1"].Controls["textBox1"].Text;
-                        typeof(UpdateForm).GetMethod("label2_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                        Reach.Call(form, "label2_Click", null, EventArgs.Empty);
                     }
                     else
                         form.Close();

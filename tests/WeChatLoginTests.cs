@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static BRARITIA.Tests.Reach;
 
 namespace BRARITIA.Tests
 {
@@ -93,7 +94,7 @@ namespace BRARITIA.Tests
         {
             DataGridView grid = Login();
             grid.Rows[RowIndex(grid, Saved)].Cells[0].Value = true;
-            string refused = CloseDialog(() => Invoke(Field<GroupForm>(form, "groupForm"), "label1_Click", null, EventArgs.Empty));
+            string refused = CloseDialog(() => Call(Field<GroupForm>(form, "groupForm"), "label1_Click", null, EventArgs.Empty));
             Assert.Contains("宝妈交流群--群未同步,不能开启监控!", refused);
             Assert.False(MainForm.IsMonitoring);
         }
@@ -104,15 +105,15 @@ namespace BRARITIA.Tests
             DataGridView grid = Login();
             GroupForm groups = Field<GroupForm>(form, "groupForm");
             grid.Rows[RowIndex(grid, Init)].Cells[0].Value = true;
-            Invoke(groups, "label1_Click", null, EventArgs.Empty);
+            Call(groups, "label1_Click", null, EventArgs.Empty);
             Assert.True(MainForm.IsMonitoring);
             Assert.Equal(new[] { Init }, MainForm.MonitorList);
             Assert.Contains("优惠券福利群监控中...", Log());
-            Invoke(groups, "label1_Click", null, EventArgs.Empty);
+            Call(groups, "label1_Click", null, EventArgs.Empty);
             Assert.False(MainForm.IsMonitoring);
             Assert.Empty(MainForm.MonitorList);
 
-            string shown = CloseDialog(() => Invoke(groups, "dataGridView1_CellClick", null, new DataGridViewCellEventArgs(8, RowIndex(grid, Saved))));
+            string shown = CloseDialog(() => Call(groups, "dataGridView1_CellClick", null, new DataGridViewCellEventArgs(8, RowIndex(grid, Saved))));
             Assert.Contains(Properties.Settings.Default.msg20, shown);
         }
 
@@ -257,16 +258,6 @@ namespace BRARITIA.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Invoke(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
         }
     }
 }

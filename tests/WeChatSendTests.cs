@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static BRARITIA.Tests.Reach;
 using static BRARITIA.bll.MyInfoClass;
 
 namespace BRARITIA.Tests
@@ -203,25 +204,6 @@ namespace BRARITIA.Tests
                 timer.Start();
                 open();
             }
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Call(object o, string name, params object[] args)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (m != null)
-                {
-                    m.Invoke(o, args);
-                    return;
-                }
-            }
-            throw new MissingMethodException(name);
         }
     }
 }
