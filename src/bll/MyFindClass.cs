@@ -8,12 +8,6 @@ namespace BRARITIA.bll
     /// </summary>
     public class MyFindClass
     {
-        private static MyInfoClass.wxGroupInfo FindGroup(string groupUserName)
-        {
-            lock (MainForm.wx.GroupList)
-                return MainForm.wx.GroupList.Find(g => g.UserName == groupUserName);
-        }
-
         private static MyInfoClass.wxGroupInfo[] Groups()
         {
             lock (MainForm.wx.GroupList)
@@ -28,13 +22,13 @@ namespace BRARITIA.bll
 
         public static string Group_UserNameToChatroomID(string groupUserName)
         {
-            MyInfoClass.wxGroupInfo group = FindGroup(groupUserName);
+            MyInfoClass.wxGroupInfo group = MainForm.wx.FindGroup(groupUserName);
             return group == null ? string.Empty : group.ChatRoomID;
         }
 
         public static int Group_UserNameToCount(string groupUserName)
         {
-            MyInfoClass.wxGroupInfo group = FindGroup(groupUserName);
+            MyInfoClass.wxGroupInfo group = MainForm.wx.FindGroup(groupUserName);
             return group == null ? 0 : group.MemberList.Count;
         }
 
@@ -43,13 +37,13 @@ namespace BRARITIA.bll
         /// </summary>
         public static bool HaveUin(string groupUserName)
         {
-            MyInfoClass.wxGroupInfo group = FindGroup(groupUserName);
+            MyInfoClass.wxGroupInfo group = MainForm.wx.FindGroup(groupUserName);
             return group != null && group.IsSync;
         }
 
         public static string Group_UserNameToNicName(string groupUserName)
         {
-            MyInfoClass.wxGroupInfo group = FindGroup(groupUserName);
+            MyInfoClass.wxGroupInfo group = MainForm.wx.FindGroup(groupUserName);
             return group == null ? string.Empty : group.NickName;
         }
 

@@ -189,13 +189,6 @@ namespace BRARITIA.bll
             MyActionClass.SendWxMsg(text.Replace("[昵称]", nic), groupUserName);
         }
 
-        private MyInfoClass.wxGroupInfo FindGroup(string groupUserName)
-        {
-            lock (GroupList)
-            {
-                return GroupList.Find(g => g.UserName == groupUserName);
-            }
-        }
 
         /// <summary>
         /// 群主、机器人和主人微信

@@ -33,7 +33,7 @@ namespace BRARITIA.bll
         {
             if (!MainForm.MonitorList.Contains(msg.FromUserName))
                 return;
-            MyInfoClass.wxGroupInfo group = GroupList.Find(g => g.UserName == msg.FromUserName);
+            MyInfoClass.wxGroupInfo group = FindGroup(msg.FromUserName);
             if (group == null)
                 return;
             string inviter;
@@ -70,7 +70,7 @@ namespace BRARITIA.bll
             {
                 if (!Settings.Default.groupAutoReply || !MainForm.MonitorList.Contains(msg.FromUserName))
                     return;
-                group = GroupList.Find(g => g.UserName == msg.FromUserName);
+                group = FindGroup(msg.FromUserName);
                 list = MainForm.ReplyContentGroupList;
             }
             else

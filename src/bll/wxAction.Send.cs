@@ -206,7 +206,7 @@ namespace BRARITIA.bll
         private static string LocalId()
         {
             lock (random)
-                return (DateTime.UtcNow - new DateTime(1970, 1, 1)).Ticks / 10000 * 10000 + random.Next(1000, 10000) + string.Empty;
+                return (Ms() * 10000 + random.Next(1000, 10000)).ToString();
         }
     }
 }

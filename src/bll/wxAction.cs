@@ -400,11 +400,18 @@ namespace BRARITIA.bll
                 : msg.ToUserName != null && msg.ToUserName.StartsWith("@@") ? msg.ToUserName : null;
             if (groupUserName == null)
                 return;
-            MyInfoClass.wxGroupInfo group;
-            lock (GroupList)
-                group = GroupList.Find(g => g.UserName == groupUserName);
+            MyInfoClass.wxGroupInfo group = FindGroup(groupUserName);
             if (group == null || !group.IsSync || (msg.MsgType == 10000 && (msg.Content ?? string.Empty).Contains("加入")))
                 GetGroupInfo(new List<string> { groupUserName });
+        }
+
+        /// <summary>
+        /// 按 UserName 找群, 找不到为 null
+        /// </summary>
+        public MyInfoClass.wxGroupInfo FindGroup(string groupUserName)
+        {
+            lock (GroupList)
+                return GroupList.Find(g => g.UserName == groupUserName);
         }
 
         private void SetSyncKey(SyncKey key)
