@@ -71,6 +71,29 @@ namespace BRARITIA.Tests
         }
 
         [Fact]
+        public void ClosingKeepsTheSettingsButNotTheLicenceLogin()
+        {
+            var settings = Properties.Settings.Default;
+            string msg9 = settings.msg9;
+            try
+            {
+                settings.IsLogin = true;
+                settings.msg9 = "本次改过的提示";
+                form = new MainForm();
+                form.Show();
+                form.Close();
+                settings.Reload();
+                Assert.False(settings.IsLogin);
+                Assert.Equal("本次改过的提示", settings.msg9);
+            }
+            finally
+            {
+                settings.msg9 = msg9;
+                settings.Save();
+            }
+        }
+
+        [Fact]
         public void GroupFormListsGroupsAndSyncsThoseSeenInAMessage()
         {
             DataGridView grid = Login();

@@ -252,6 +252,8 @@ namespace BRARITIA.MyForm
             // mono 保存时把仍取默认值的设置写成空值, 下次启动就读到空值: 先逐项赋值一次
             foreach (System.Configuration.SettingsProperty p in Settings.Default.Properties)
                 Settings.Default[p.Name] = Settings.Default[p.Name];
+            // 授权只在本次运行有效, 不存到下次启动
+            Settings.Default.IsLogin = false;
             Settings.Default.Save();
         }
 
