@@ -127,7 +127,11 @@ namespace BRARITIA.Tests
         {
             DataGridView grid = Login();
             GroupForm groups = Field<GroupForm>(form, "groupForm");
-            grid.Rows[RowIndex(grid, Init)].Cells[0].Value = true;
+            // a real click on the check cell: the grid's own edit must not undo the handler's toggle
+            var cell = grid.GetCellDisplayRectangle(0, RowIndex(grid, Init), false);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                Call(grid, step, click);
             Call(groups, "label1_Click", null, EventArgs.Empty);
             Assert.True(MainForm.IsMonitoring);
             Assert.Equal(new[] { Init }, MainForm.MonitorList);

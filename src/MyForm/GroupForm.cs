@@ -426,6 +426,7 @@ namespace BRARITIA.MyForm
             this.Column1.FlatStyle = FlatStyle.Flat;
             this.Column1.HeaderText = "";
             this.Column1.Name = "Column1";
+            this.Column1.ReadOnly = true;
             this.Column1.Resizable = DataGridViewTriState.True;
             this.Column1.SortMode = DataGridViewColumnSortMode.Automatic;
             this.Column1.Width = 60;
