@@ -92,6 +92,9 @@ namespace BRARITIA.Tests
                 Field<TextBox>(form, "textBox6").Text = "Cat";
                 Tap(form, "label18");
                 Assert.Equal("cat01", Visible(grid, 3));
+                Field<TextBox>(form, "textBox6").Text = "伞";
+                Tap(form, "label18");
+                Assert.Equal("bob01", Visible(grid, 3));
 
                 grid.Rows[2].Cells[0].Value = true;
                 Assert.Equal(new[] { "修改成功!数据已更新!请重新打开本窗口!" }, Drive(() => Tap(form, "label4"), null));

@@ -420,7 +420,7 @@ namespace BRARITIA.MyForm
 				// Matching is case-sensitive and uses the untrimmed box text.
 				for (i = 0; i < this.dataGridView1.Rows.Count; i++)
 				{
-					if (((this.dataGridView1.Rows[i].Cells[3].Value != null) && this.dataGridView1.Rows[i].Cells[3].Value.ToString().Contains(this.textBox6.Text)) || (((this.dataGridView1.Rows[i].Cells[4].Value != null) && this.dataGridView1.Rows[i].Cells[5].Value.ToString().Contains(this.textBox6.Text)) || ((this.dataGridView1.Rows[i].Cells[6].Value != null) && this.dataGridView1.Rows[i].Cells[6].Value.ToString().Contains(this.textBox6.Text))))
+					if (((this.dataGridView1.Rows[i].Cells[3].Value != null) && this.dataGridView1.Rows[i].Cells[3].Value.ToString().Contains(this.textBox6.Text)) || (((this.dataGridView1.Rows[i].Cells[4].Value != null) && this.dataGridView1.Rows[i].Cells[5].Value.ToString().Contains(this.textBox6.Text)) || ((this.dataGridView1.Rows[i].Cells[7].Value != null) && this.dataGridView1.Rows[i].Cells[7].Value.ToString().Contains(this.textBox6.Text))))
 					{
 						this.dataGridView1.Rows[i].Visible = true;
 					}
