@@ -1,7 +1,8 @@
 // Stand-in for WeChat's web server, not part of the program: the sending requests (messages,
 // picture upload, pin, remark, group name and members, friend verification). Each accepted
 // request adds one line to Done; a request outside the session answers Ret 1101, one that isn't to
-// a user or room Ret 1.
+// a user or room Ret 1. A group's rename and member changes are made and posted in the group as
+// its system message, as WeChat does.
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -47,13 +48,18 @@ namespace BRARITIA.Stubs
             });
             Route("webwxupdatechatroom", (r, b, reply) =>
             {
-                if (!((string)b["ChatRoomName"] ?? string.Empty).StartsWith("@@"))
+                Group group = FindGroup((string)b["ChatRoomName"]);
+                if (group == null)
                     return null;
                 switch (r.QueryValue("fun"))
                 {
-                    case "modtopic": return "rename " + b["ChatRoomName"] + " " + b["NewTopic"];
-                    case "addmember": return "add " + b["ChatRoomName"] + " " + b["AddMemberList"];
-                    case "delmember": return "del " + b["ChatRoomName"] + " " + b["DelMemberList"];
+                    case "modtopic":
+                        lock (gate)
+                            group.NickName = (string)b["NewTopic"];
+                        Push(group.UserName, Account.UserName, 10000, "你修改群名为“" + b["NewTopic"] + "”");
+                        return "rename " + group.UserName + " " + b["NewTopic"];
+                    case "addmember": return EditMembers(group, (string)b["AddMemberList"], true);
+                    case "delmember": return EditMembers(group, (string)b["DelMemberList"], false);
                 }
                 return null;
             });
@@ -74,6 +80,33 @@ namespace BRARITIA.Stubs
                 reply["StartPos"] = (long)b["TotalLen"];
                 return "upload " + Form(r, "name");
             });
+        }
+
+        /// <summary>
+        /// Adds or removes the members (user names split by ',') and posts the group's system message;
+        /// null when one of them isn't a person or already is (or isn't) a member.
+        /// </summary>
+        private string EditMembers(Group group, string userNames, bool add)
+        {
+            List<string> names = new List<string>();
+            lock (gate)
+            {
+                foreach (string userName in userNames.Split(','))
+                {
+                    Person p = People.Find(x => x.UserName == userName);
+                    if (p == null || group.Members.Contains(userName) == add)
+                        return null;
+                    names.Add(p.NickName);
+                }
+                foreach (string userName in userNames.Split(','))
+                    if (add)
+                        group.Members.Add(userName);
+                    else
+                        group.Members.Remove(userName);
+            }
+            string who = "\"" + string.Join("、", names) + "\"";
+            Push(group.UserName, Account.UserName, 10000, add ? "你邀请" + who + "加入了群聊" : "你将" + who + "移出了群聊");
+            return (add ? "add " : "del ") + group.UserName + " " + userNames;
         }
 
         private static bool IsUser(string userName)

@@ -2,6 +2,7 @@ using BRARITIA.bll;
 using BRARITIA.MyForm;
 using BRARITIA.Stubs;
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -252,26 +253,39 @@ namespace BRARITIA.Tests
         public void MessagesFromTheServerAreAnsweredThroughTheQueue()
         {
             var settings = Properties.Settings.Default;
-            bool autoAdd = settings.user_autoaddme;
+            bool autoAdd = settings.user_autoaddme, autoInvite = settings.autoyqjq;
+            string picks = File.Exists(SelectGroup.GroupsPath) ? File.ReadAllText(SelectGroup.GroupsPath) : null;
             WeChatServer.Person sunQi = server.People.Find(p => p.NickName == "孙七");
             Login();
             MainForm.MonitorList.Add(Init);
             MyWxDBClass.AddBWInfoForUin(sunQi.Alias, sunQi.NickName, false);
+            // 开启监控后的黑名单检查先做完, 孙七只因进群被踢一次
+            int checks = server.Server.ReceivedOn(WeChatServer.Cgi + "synccheck").Count;
+            Until(() => server.Server.ReceivedOn(WeChatServer.Cgi + "synccheck").Count > checks);
             try
             {
-                // 被拉进监控群的黑名单成员: 欢迎语和踢人都到了服务器
+                // 被拉进监控群的黑名单成员: 欢迎语和踢人都到了服务器, 移出后不在群成员里
                 server.PushInvite(Init, ZhangSan, sunQi);
                 Until(() => server.Done.Contains("del " + Init + " " + sunQi.UserName));
                 Assert.Contains(server.Done, d => d.StartsWith("text " + Init + " 欢迎新人@孙七"));
+                Until(() => !MainForm.wx.FindGroup(Init).MemberList.Exists(m => m.UserName == sunQi.UserName));
 
+                // 通过好友验证, 自动邀请进监控群的新朋友也收到欢迎语
                 settings.user_autoaddme = true;
+                settings.autoyqjq = true;
+                File.WriteAllText(SelectGroup.GroupsPath, "[\"优惠券福利群\"]");
                 server.PushFriendRequest("@newfriend", "新朋友", "ticket1", "你好");
                 Until(() => server.Done.Contains("text @newfriend " + settings.msg13.Replace("[昵称]", "新朋友")));
                 Assert.Contains("verify @newfriend", server.Done);
+                Until(() => server.Done.Exists(d => d.StartsWith("text " + Init + " 欢迎新人@新朋友") && d.Contains("感谢@" + server.Account.NickName)));
+                Assert.Contains("add " + Init + " @newfriend", server.Done);
             }
             finally
             {
                 settings.user_autoaddme = autoAdd;
+                settings.autoyqjq = autoInvite;
+                if (picks == null) File.Delete(SelectGroup.GroupsPath);
+                else File.WriteAllText(SelectGroup.GroupsPath, picks);
                 MyWxDBClass.DelBWInfoForUin(sunQi.Alias, false);
             }
         }

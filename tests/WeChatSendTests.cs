@@ -91,20 +91,30 @@ namespace BRARITIA.Tests
         }
 
         [Fact]
-        public void GroupSettingRenamesAndPinsTheGroup()
+        public void GroupSettingRenamesAndPinsTheGroupAndTheGridFollows()
         {
+            string g = MainForm.wx.GroupList[0].UserName;
             StartQueue();
-            // GroupForm 的 设置 列以这些参数打开 GroupSetting
-            using (GroupSetting f = new GroupSetting("测试群", "@@g1", "100", 3))
+            using (GroupForm groups = new GroupForm())
             {
-                Assert.Equal("测试群", Field<TextBox>(f, "textBox1").Text);
-                Assert.Contains("3 人", Field<Label>(f, "label2").Text);
-                Field<TextBox>(f, "textBox1").Text = "新 \"群\"";
-                Call(f, "label6_Click", null, EventArgs.Empty);
-                Call(f, "label7_Click", null, EventArgs.Empty);
+                DataGridView grid = Field<DataGridView>(groups, "dataGridView1");
+                MainForm.wx.GetGroupInfo(new List<string> { g });
+                Assert.Equal("优惠券福利群", grid.Rows[0].Cells[3].Value);
+                // GroupForm 的 设置 列以这些参数打开 GroupSetting
+                using (GroupSetting f = new GroupSetting("测试群", g, "100", 3))
+                {
+                    Assert.Equal("测试群", Field<TextBox>(f, "textBox1").Text);
+                    Assert.Contains("3 人", Field<Label>(f, "label2").Text);
+                    Field<TextBox>(f, "textBox1").Text = "新 \"群\"";
+                    Call(f, "label6_Click", null, EventArgs.Empty);
+                    Call(f, "label7_Click", null, EventArgs.Empty);
+                }
+                WaitFor(() => server.Done.Count == 2);
+                Assert.Equal(new[] { "rename " + g + " 新 \"群\"", "top " + g + " 1" }, server.Done);
+                // 服务器在群里发的改名系统消息同步到后, 群列表显示新名
+                Call(MainForm.wx, "Sync");
+                Assert.Equal("新 \"群\"", grid.Rows[0].Cells[3].Value);
             }
-            WaitFor(() => server.Done.Count == 2);
-            Assert.Equal(new[] { "rename @@g1 新 \"群\"", "top @@g1 1" }, server.Done);
         }
 
         [Fact]
@@ -155,16 +165,17 @@ namespace BRARITIA.Tests
         [Fact]
         public void RemarkMembersAndVerifyFillTheirTemplates()
         {
+            string g = MainForm.wx.GroupList[0].UserName, u1 = server.People[2].UserName, u2 = server.People[4].UserName;
             MainForm.wx.ActionList.AddRange(new[]
             {
                 new wxActionInfo { SendType = SendType.修改备注, ActionData = new wxActionInfo_editremark { UserName = "@u1", RemarkName = "备注\"1\"" } },
-                new wxActionInfo { SendType = SendType.增删成员, ActionData = new wxActionInfo_edituser { GroupUserName = "@@g1", Type = 0, UserNameList = { "@u1", "@u2" } } },
-                new wxActionInfo { SendType = SendType.增删成员, ActionData = new wxActionInfo_edituser { GroupUserName = "@@g1", Type = 1, UserNameList = { "@u2" } } },
+                new wxActionInfo { SendType = SendType.增删成员, ActionData = new wxActionInfo_edituser { GroupUserName = g, Type = 0, UserNameList = { u1, u2 } } },
+                new wxActionInfo { SendType = SendType.增删成员, ActionData = new wxActionInfo_edituser { GroupUserName = g, Type = 1, UserNameList = { u2 } } },
                 new wxActionInfo { SendType = SendType.通过好友验证, ActionData = new wxActionInfo_verifymsg { UserName = "@u3", Ticket = "v3" } },
             });
             StartQueue();
             WaitFor(() => server.Done.Count == 4);
-            Assert.Equal(new[] { "remark @u1 备注\"1\"", "add @@g1 @u1,@u2", "del @@g1 @u2", "verify @u3" }, server.Done);
+            Assert.Equal(new[] { "remark @u1 备注\"1\"", "add " + g + " " + u1 + "," + u2, "del " + g + " " + u2, "verify @u3" }, server.Done);
         }
 
         private static wxActionInfo Text(string to)

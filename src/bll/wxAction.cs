@@ -86,18 +86,18 @@ namespace BRARITIA.bll
         partial void OnSyncRound();
 
         /// <summary>
-        /// 进群的系统消息: "邀请人"邀请"甲、乙"加入了群聊 或 "甲"通过扫描"邀请人"分享的二维码加入群聊
+        /// 进群的系统消息: "邀请人"邀请"甲、乙"加入了群聊, 你邀请"甲、乙"加入了群聊(邀请人为本账号) 或 "甲"通过扫描"邀请人"分享的二维码加入群聊
         /// </summary>
-        public static bool GetJoinNames(string content, out string inviter, out List<string> invitees)
+        public bool GetJoinNames(string content, out string inviter, out List<string> invitees)
         {
             inviter = string.Empty;
             invitees = new List<string>();
-            Match m = Regex.Match(content ?? string.Empty, "^\"(?<a>.+?)\"邀请\"(?<b>.+)\"加入了群聊");
+            Match m = Regex.Match(content ?? string.Empty, "^(\"(?<a>.+?)\"|你)邀请\"(?<b>.+)\"加入了群聊");
             if (!m.Success)
                 m = Regex.Match(content ?? string.Empty, "^\"(?<b>.+?)\"通过扫描\"(?<a>.+?)\"分享的二维码加入群聊");
             if (!m.Success)
                 return false;
-            inviter = m.Groups["a"].Value;
+            inviter = m.Groups["a"].Success ? m.Groups["a"].Value : Config.wxNicName;
             invitees.AddRange(m.Groups["b"].Value.Split('、'));
             return true;
         }
@@ -392,7 +392,7 @@ namespace BRARITIA.bll
         }
 
         /// <summary>
-        /// 消息所在的群未同步(或初次见到)时获取群信息; 有人入群时刷新群成员
+        /// 消息所在的群未同步(或初次见到)时获取群信息; 群里的系统消息(进群, 移出, 改名)时刷新群信息
         /// </summary>
         private void CheckGroup(AddMsgList msg)
         {
@@ -401,7 +401,7 @@ namespace BRARITIA.bll
             if (groupUserName == null)
                 return;
             MyInfoClass.wxGroupInfo group = FindGroup(groupUserName);
-            if (group == null || !group.IsSync || (msg.MsgType == 10000 && (msg.Content ?? string.Empty).Contains("加入")))
+            if (group == null || !group.IsSync || msg.MsgType == 10000)
                 GetGroupInfo(new List<string> { groupUserName });
         }
 
