@@ -83,9 +83,10 @@ namespace BRARITIA.Tests
                 form = new MainForm();
                 form.Show();
                 form.Close();
-                settings.Reload();
-                Assert.False(settings.IsLogin);
-                Assert.Equal("本次改过的提示", settings.msg9);
+                // a second instance reads the saved file, and the shared one keeps its cache for the other threads
+                var saved = new Properties.Settings();
+                Assert.False(saved.IsLogin);
+                Assert.Equal("本次改过的提示", saved.msg9);
             }
             finally
             {
