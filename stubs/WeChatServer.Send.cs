@@ -89,16 +89,17 @@ namespace BRARITIA.Stubs
         private string EditMembers(Group group, string userNames, bool add)
         {
             List<string> names = new List<string>();
+            string[] list = userNames.Split(',');
             lock (gate)
             {
-                foreach (string userName in userNames.Split(','))
+                foreach (string userName in list)
                 {
                     Person p = People.Find(x => x.UserName == userName);
                     if (p == null || group.Members.Contains(userName) == add)
                         return null;
                     names.Add(p.NickName);
                 }
-                foreach (string userName in userNames.Split(','))
+                foreach (string userName in list)
                     if (add)
                         group.Members.Add(userName);
                     else
