@@ -58,7 +58,6 @@ namespace BRARITIA
         {
             try
             {
-                System.IO.File.OpenRead(fileName);
                 FileStream inputStream = System.IO.File.OpenRead(fileName);
                 byte[] buffer = new MD5CryptoServiceProvider().ComputeHash(inputStream);
                 inputStream.Close();
@@ -120,7 +119,7 @@ namespace BRARITIA
             }
             catch
             {
-                return "";
+                throw;
             }
             finally
             {

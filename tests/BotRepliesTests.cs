@@ -154,10 +154,21 @@ namespace BRARITIA.Tests
             MainForm.wx.DealMsg(Msg(1, "@me", "你好"));
             Assert.Empty(Queued());
 
-            // white-listed senders, only while WithoutReplyWhitList is on
+            // white-listed senders, only while WithoutReplyWhitList is on, as the settings page restores it from Setting.ini
             MainForm.WhiteList.Add(new BW_UserInfo { Uin = "xm01" });
             MainForm.WhiteList.Add(new BW_UserInfo { Uin = "aq01" });
-            Settings.Default.WithoutReplyWhitList = true;
+            string ini = Path.Combine(Application.StartupPath, "Data", "Setting.ini");
+            string kept = File.Exists(ini) ? File.ReadAllText(ini) : null;
+            try
+            {
+                File.WriteAllText(ini, "[SettingForm]\r\ncheckBox2=True\r\ncheckBox3=True\r\ncheckBox4=True\r\n");
+                new SettingForm().Dispose();
+            }
+            finally
+            {
+                if (kept == null) File.Delete(ini);
+                else File.WriteAllText(ini, kept);
+            }
             MainForm.wx.DealMsg(Msg(1, "@@g1", "@u1:<br/>价格"));
             MainForm.wx.DealMsg(Msg(1, "@f1", "你好"));
             Assert.Empty(Queued());

@@ -38,6 +38,9 @@ namespace BRARITIA.Tests
             Assert.Equal(new[] { "LoginFormNew" }, RunMain(form => form.Close()));
             Assert.Single(maker.Server.ReceivedOn("/QUAVIZA/version.txt"));
             Assert.Single(maker.Server.ReceivedOn("/QUAVIZA/log.txt"));
+            // unreachable server: only the 网络超时 box, then the program ends
+            maker.Server.Stop();
+            Assert.Equal(new[] { "MessageBoxForm" }, RunMain(form => form.Close()));
         }
 
         [Fact]

@@ -138,7 +138,9 @@ namespace BRARITIA.Tests
             Assert.True(MainForm.IsMonitoring);
             Assert.Equal(new[] { Init }, MainForm.MonitorList);
             Assert.Contains("优惠券福利群监控中...", Log());
-            Call(groups, "label1_Click", null, EventArgs.Empty);
+            // a group that lost its sync doesn't keep monitoring from stopping
+            MainForm.wx.FindGroup(Init).IsSync = false;
+            Assert.Null(CloseDialog(() => Call(groups, "label1_Click", null, EventArgs.Empty)));
             Assert.False(MainForm.IsMonitoring);
             Assert.Empty(MainForm.MonitorList);
 
@@ -235,7 +237,6 @@ namespace BRARITIA.Tests
             timer.Start();
             action();
             timer.Stop();
-            Assert.NotNull(seen);
             return seen;
         }
 

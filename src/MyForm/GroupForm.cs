@@ -563,7 +563,7 @@ namespace BRARITIA.MyForm
         }
 
         /// <summary>
-        /// Toggles monitoring. Before starting or stopping, every checked group must be synced; the
+        /// Toggles monitoring. Before starting, every checked group must be synced; the
         /// first one that is not aborts with a message and leaves the state as it was.
         /// </summary>
         private void label1_Click(object sender, EventArgs e)
@@ -573,7 +573,7 @@ namespace BRARITIA.MyForm
             this.dataGridView1.EndEdit();
             for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
             {
-                if ((bool)this.dataGridView1.Rows[i].Cells[0].Value)
+                if (!MainForm.IsMonitoring && (bool)this.dataGridView1.Rows[i].Cells[0].Value)
                 {
                     string userName = this.dataGridView1.Rows[i].Cells[2].Value.ToString();
                     if (!MyFindClass.HaveUin(userName))
@@ -584,6 +584,7 @@ namespace BRARITIA.MyForm
                 }
             }
             MainForm.IsMonitoring = !MainForm.IsMonitoring;
+            this.checkBox1.Enabled = !MainForm.IsMonitoring;
             if (MainForm.IsMonitoring)
             {
                 label1.Text = "停止监控";

@@ -95,8 +95,9 @@ namespace BRARITIA.MyForm
                     var jsonsucceed = false;
 
                     getUnionPubContextInfo = JsonFormat.Str_To_Class<GetUnionPubContextInfo>(data, out jsonsucceed);
-                    // A reply that parses but has an empty nickname also counts as a failed login.
-                    if (jsonsucceed && !string.IsNullOrEmpty(getUnionPubContextInfo.Data.MmNick))
+                    // A reply that parses but has no data or an empty nickname also counts as a
+                    // failed login.
+                    if (jsonsucceed && getUnionPubContextInfo.Data != null && !string.IsNullOrEmpty(getUnionPubContextInfo.Data.MmNick))
                     {
                         label8.Text = "已登录:" + getUnionPubContextInfo.Data.MmNick;
                         MainForm.AliNic = getUnionPubContextInfo.Data.MmNick;
@@ -507,10 +508,11 @@ namespace BRARITIA.MyForm
             // Restoring control states fires the CheckedChanged handlers. Those that honour
             // "start" ignore it until the flag is cleared below.
             MyConfigClass.Read(this, Application.StartupPath + "\\Data\\Setting.ini", new List<string>());
-            // Copied here because the checkBox2 and checkBox3 handlers skipped writing these
-            // settings while values were being restored.
+            // Copied here because the checkBox2, checkBox3 and checkBox4 handlers skipped writing
+            // these settings while values were being restored.
             Settings.Default.friendsAutoReply = checkBox3.Checked;
             Settings.Default.groupAutoReply = checkBox2.Checked;
+            Settings.Default.WithoutReplyWhitList = checkBox4.Checked;
             // From this point on, user changes to checkBox2-4 write their settings.
             start = false;
         }

@@ -21,7 +21,8 @@ namespace BRARITIA.MyUI
                     path.AddEllipse(0, 0, i.Width, i.Height);
                     // The brush tiles the image from the origin, so it lines up one-to-one with
                     // the path.
-                    graphic.FillPath(new TextureBrush(i), path);
+                    using (TextureBrush brush = new TextureBrush(i))
+                        graphic.FillPath(brush, path);
                 }
             }
             return bitmap;
