@@ -223,6 +223,10 @@ namespace BRARITIA.Tests
             Func<string, string> group = u => MyFindClass.Group_UserNameToChatroomID(u) + "|" + MyFindClass.Group_UserNameToCount(u) + "|" + MyFindClass.HaveUin(u) + "|" + MyFindClass.Group_UserNameToNicName(u);
             Assert.Equal("room1|3|True|G/|0|False|", group("@@g1") + "/" + group("@@x"));
             Assert.Equal(new[] { "G" }, MyFindClass.User_WxhToGroupNicList("ann01"));
+            // 备注里 _et_ 之后是微信号
+            members.Add(new wxUserInfo { UserName = "@cat", NickName = "Cat", RemarkName = "Cat_et_cat01" });
+            members.Add(new wxUserInfo { UserName = "@dan", NickName = "Dan", RemarkName = "Dan_et_dan01" });
+            Assert.Equal("cat01|dan01", members[3].Wxh + "|" + members[4].Uin);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using BRARITIA.Stubs;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -129,7 +130,30 @@ namespace BRARITIA.Tests
                 Assert.Equal("@@g1", s.ToUserName);
                 return s.Type == 0 ? s.Content : Path.GetFileName(s.ImagePath.Replace('\\', '/'));
             });
-            Assert.Equal(new[] { "a", "a.png", "b", "x[图片\r\ny" }, pieces);
+            Assert.Equal(new[] { "a", "a.png", "b[图片,bad", "x[图片\r\ny" }, pieces);
+
+            // 图片按钮: 两个文件夹里的同名图和改过再插入的图各存一张, 各标记发各自的图
+            MainForm.wx.ActionList.Clear();
+            foreach (string old in Directory.GetFiles(Path.Combine(Application.StartupPath, "ImageDir"), "same*"))
+                File.Delete(old);
+            var pictures = new List<byte[]> { new byte[] { 1 }, new byte[] { 2 }, new byte[] { 3 } };
+            string[] folders = { "one", "two", "two" };
+            using (ReplyForm f = new ReplyForm("@@g1", string.Empty))
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    string file = Path.Combine(Path.GetTempPath(), folders[i], "same.png");
+                    Directory.CreateDirectory(Path.GetDirectoryName(file));
+                    File.WriteAllBytes(file, pictures[i]);
+                    Modal<Form>(() => Call(f, "label1_Click", null, EventArgs.Empty), d =>
+                    {
+                        d.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                        ((Button)d.AcceptButton).PerformClick();
+                    });
+                }
+                Call(f, "label6_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal(pictures, MainForm.wx.ActionList.ConvertAll(a => File.ReadAllBytes(((wxActionInfo_send)a.ActionData).ImagePath.Replace('\\', '/'))));
         }
 
         [Fact]
@@ -204,7 +228,7 @@ namespace BRARITIA.Tests
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form f in Application.OpenForms)
-                        if (f is T)
+                        if (f is T && f.Modal)
                         {
                             timer.Stop();
                             drive((T)f);

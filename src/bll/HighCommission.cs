@@ -15,8 +15,8 @@ namespace BRARITIA.bll
         public void  getHighCommission(string goodsId,string pvId,double tkRate,string pubNicname, MyHttpCookie MyAliCookie)
         {
             // Rates are kept as whole hundredths, truncated. For example, 5.678 becomes 567, which
-            // shows as 5.67.
-            int tkMinRate = (int)(tkRate * 100);
+            // shows as 5.67. The decimal keeps 4.35 at 435, where the double product is 434.99….
+            int tkMinRate = (int)((decimal)tkRate * 100);
 
             double tkMinRateShow = (double)tkMinRate / 100.0;
 
@@ -82,7 +82,7 @@ namespace BRARITIA.bll
               
                                 // Truncates to hundredths so the next comparison uses the same
                                 // scale.
-                                tkMinRate = (int)(data.CommissionRate * 100);
+                                tkMinRate = (int)((decimal)data.CommissionRate * 100);
 
                                 //领取的计划ID、是否Exist
                                 MinRateCommCampid = data.CampaignID.ToString();
@@ -101,7 +101,7 @@ namespace BRARITIA.bll
                             if (data.CommissionRate> tkMinNoCommonRate / 100.0 && data.Properties=="否")
                             {
                          
-                                tkMinNoCommonRate = (int)(data.CommissionRate * 100);
+                                tkMinNoCommonRate = (int)((decimal)data.CommissionRate * 100);
                                 //领取的计划ID、是否Exist
                                 tkMinNoCommonCampid = data.CampaignID.ToString();
                                 tkMinNoCommonCampExist = data.Exist;
@@ -215,7 +215,7 @@ namespace BRARITIA.bll
                                 MyHttp.Method = "POST";
 
                                 forSportsGoods = "campId=" + tkMinNoCommonCampid +
-                                                 "&keeperid=" + tkMinNoCommonShopKeeperId + "&applyreason=" + Properties.Settings.Default.reason +
+                                                 "&keeperid=" + tkMinNoCommonShopKeeperId + "&applyreason=" + System.Web.HttpUtility.UrlEncode(Properties.Settings.Default.reason, System.Text.Encoding.UTF8) +
                                                  "&t=" + UNIX_TIMESTAMP(DateTime.Now) +
                                                  "&_tb_token_=" + MyAliCookie.GetCookieValue("_tb_token_") + "&pvid=" + pvId;
                                 MyHttp.PostData = System.Text.Encoding.UTF8.GetBytes(forSportsGoods);
@@ -235,7 +235,7 @@ namespace BRARITIA.bll
                             MyHttp.Method = "POST";
 
                             forSportsGoods = "campId=" + MinRateCommCampid +
-                                             "&keeperid=" + MinRateShopKeeperId + "&applyreason=" + Properties.Settings.Default.reason +
+                                             "&keeperid=" + MinRateShopKeeperId + "&applyreason=" + System.Web.HttpUtility.UrlEncode(Properties.Settings.Default.reason, System.Text.Encoding.UTF8) +
                                              "&t=" + UNIX_TIMESTAMP(DateTime.Now) +
                                              "&_tb_token_=" + MyAliCookie.GetCookieValue("_tb_token_") + "&pvid=" + pvId;
                             MyHttp.PostData = System.Text.Encoding.UTF8.GetBytes(forSportsGoods);
@@ -318,7 +318,7 @@ namespace BRARITIA.bll
                             MyHttp.SetDefault();
                             MyHttp.Method = "POST";
                             string text = "campId=" + MinRateCommCampid + "&keeperid=" + MinRateShopKeeperId 
-                                + "&applyreason=" + Properties.Settings.Default.reason + "&t=" + UNIX_TIMESTAMP(DateTime.Now) 
+                                + "&applyreason=" + System.Web.HttpUtility.UrlEncode(Properties.Settings.Default.reason, System.Text.Encoding.UTF8) + "&t=" + UNIX_TIMESTAMP(DateTime.Now) 
                                 + "&_tb_token_=" + MyAliCookie.GetCookieValue("_tb_token_") + "&pvid=" + pvId;
                             MyHttp.PostData = Encoding.UTF8.GetBytes(text);
                             str = MyHttp.HttpRequest("http://pub.alimama.com/pubauc/applyForCommonCampaign.json", MyAliCookie);

@@ -30,15 +30,19 @@ namespace BRARITIA.bll
             openFileDialog1.ShowDialog();
             if (!string.IsNullOrEmpty(openFileDialog1.FileName))
             {
-                // Only the bare file name goes into the marker, so two pictures with the same name
-                // in different folders resolve to one file under ImageDir.
-                tb.Paste("[图片,"+openFileDialog1.SafeFileName+"]");
+                // Only the bare file name goes into the marker; another picture of the same name
+                // already under ImageDir makes it name(1), name(2) … until the name is free or holds
+                // this same picture.
+                string name = openFileDialog1.SafeFileName;
+                string md5 = Program.GetMD5HashFromFile(openFileDialog1.FileName);
+                for (int i = 1; File.Exists(Application.StartupPath + "\\ImageDir\\" + name) && Program.GetMD5HashFromFile(Application.StartupPath + "\\ImageDir\\" + name) != md5; i++)
+                    name = Path.GetFileNameWithoutExtension(openFileDialog1.SafeFileName) + "(" + i + ")" + Path.GetExtension(openFileDialog1.SafeFileName);
+                tb.Paste("[图片,"+name+"]");
                 if (!Directory.Exists(Application.StartupPath + "\\ImageDir"))
                     Directory.CreateDirectory(Application.StartupPath + "\\ImageDir");
-                // An existing file of the same name is kept, not overwritten, so the marker then
-                // points at the older picture.
-                if (!File.Exists(Application.StartupPath + "\\ImageDir\\" + openFileDialog1.SafeFileName))
-                    File.Copy(openFileDialog1.FileName, Application.StartupPath + "\\ImageDir\\" + openFileDialog1.SafeFileName); 
+                // A file that exists under this name already holds the same picture.
+                if (!File.Exists(Application.StartupPath + "\\ImageDir\\" + name))
+                    File.Copy(openFileDialog1.FileName, Application.StartupPath + "\\ImageDir\\" + name); 
             }
         }
 
@@ -59,17 +63,16 @@ namespace BRARITIA.bll
                 {
                     // Each pass takes the text before the next "[图片," marker and the name up to
                     // its "]". For example, "hi[图片,a.png]bye" gives "hi", "图片,a.png", "bye".
-                    while (xx.Contains("[图片,"))
+                    while (xx.Contains("[图片,") && xx.IndexOf("]", xx.IndexOf("[图片,")) >= 0)
                     {
                         jh2 = xx.Substring(0, xx.IndexOf("[图片,"));
                         jh.Add(jh2);
                         xx = xx.Substring(xx.IndexOf("[图片,") + "[图片,".Length);
-                        // A marker with no closing "]" makes IndexOf return -1 and Substring
-                        // throw; the empty catch then keeps only the pieces collected so far.
                         jh.Add("图片," + xx.Substring(0, xx.IndexOf("]")));
                         xx = xx.Substring(xx.IndexOf("]") + "]".Length);
                     }
-                    // Trailing text after the last marker is queued only if it is not blank.
+                    // Trailing text after the last marker, an unclosed marker included, is queued
+                    // only if it is not blank.
                     if (xx.Trim() != string.Empty)
                     {
                         jh.Add(xx);
@@ -91,9 +94,8 @@ namespace BRARITIA.bll
                     if (item.StartsWith("图片,"))
                     {
                         tempStr = string.Empty;
-                        // Only the part after the first comma is used, so a file name containing a
-                        // comma is cut short there and usually not found.
-                        tempStr = item.Split(new char[] { ',' })[1].Trim();
+                        // Everything after the first comma is the file name, commas included.
+                        tempStr = item.Substring("图片,".Length).Trim();
                         // A picture whose file is missing from ImageDir is dropped silently, with
                         // no text sent in its place.
                         if (File.Exists(Application.StartupPath + "\\ImageDir\\" + tempStr))

@@ -801,11 +801,11 @@ namespace BRARITIA.bll
                 get
                 {
                     // The remark is tried first. When wxh is empty and remarkName holds "_et_",
-                    // the text from one character past the last "_et_" is taken and cached.
+                    // the text after the last "_et_" is taken and cached.
                     // remarkName must not be null.
                     if (string.IsNullOrEmpty(wxh) && remarkName.Contains("_et_"))
                     {
-                        string uin_t = remarkName.Substring(remarkName.LastIndexOf("_et_") + 1);
+                        string uin_t = remarkName.Substring(remarkName.LastIndexOf("_et_") + "_et_".Length);
                         wxh = uin_t;
                         return wxh;
                     }
@@ -839,7 +839,7 @@ namespace BRARITIA.bll
                 {
                     if (string.IsNullOrEmpty(wxh) && remarkName.Contains("_et_"))
                     {
-                        string uin_t = remarkName.Substring(remarkName.LastIndexOf("_et_") + 1);
+                        string uin_t = remarkName.Substring(remarkName.LastIndexOf("_et_") + "_et_".Length);
                         wxh = uin_t;
                         return wxh;
                     }

@@ -34,6 +34,7 @@ namespace BRARITIA.bll
         {
             if (dt.Rows.Count > 0)
             {
+                StreamWriter sw = null;
                 try
                 {
                     // Reset so progress readers do not see counts from a previous export.
@@ -42,7 +43,7 @@ namespace BRARITIA.bll
                     int rows = dt.Rows.Count;
                     // Code page 0 is the system default ANSI encoding, and false overwrites any
                     // existing file.
-                    StreamWriter sw = new StreamWriter(savePath, false, Encoding.GetEncoding(0));
+                    sw = new StreamWriter(savePath, false, Encoding.GetEncoding(0));
                     string header = "";
                     int columnCount = dt.Columns.Count;
                     for (int k = 0; k < dt.Columns.Count; k++)
@@ -78,6 +79,8 @@ namespace BRARITIA.bll
                 }
                 catch
                 {
+                    if (sw != null)
+                        sw.Dispose();
                     return false;
                 }
             }
