@@ -1,6 +1,7 @@
 using BRARITIA.bll;
 using BRARITIA.MyForm;
 using BRARITIA.Stubs;
+using BRARITIA.webtool;
 using System;
 using System.IO;
 using System.Linq;
@@ -59,6 +60,11 @@ namespace BRARITIA.Tests
             Assert.Equal(server.Url, MainForm.wx.Config.domain);
             Assert.Equal(server.Account.UserName, wxAction.wxUserName);
             Assert.Equal(server.Wxsid, MainForm.wx.Config.wxCookie.GetCookieValue("wxsid"));
+            // a cookie first seen after a comma in a joined header, then at the start of one, stays one cookie
+            MyHttpCookie jar = new MyHttpCookie();
+            jar.UpDate("wxuin=1; Path=/, wxsid=old; Path=/");
+            jar.UpDate("wxsid=new; Path=/");
+            Assert.Equal("wxuin=1;wxsid=new;", jar.CookieStr);
 
             bool saved = false;
             Field<SettingForm>(form, "settingForm").FormClosing += delegate { saved = true; };

@@ -90,7 +90,7 @@ namespace BRARITIA.webtool
             public long MixClick { get; set; }
 
             [JsonProperty("mixCtr")]
-            public long MixCtr { get; set; }
+            public double MixCtr { get; set; }
 
             [JsonProperty("mixEcpm")]
             public long MixEcpm { get; set; }

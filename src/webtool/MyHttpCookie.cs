@@ -107,13 +107,13 @@ namespace BRARITIA.webtool
                     }
                     if (tempstr.Contains("="))
                     {
-                        tempname = tempstr.Substring(0, tempstr.IndexOf("="));
+                        tempname = tempstr.Substring(0, tempstr.IndexOf("=")).Trim();
                         // Keeps only the text after the last comma, so "…GMT, sid=1" gives the
-                        // name " sid". The leading space is kept, and the lookup below compares
-                        // names exactly.
+                        // name "sid". The name is trimmed, as the lookup below compares names
+                        // exactly.
                         if (tempname.Contains(","))
                         {
-                            tempname = tempname.Substring(tempname.LastIndexOf(",") + 1);
+                            tempname = tempname.Substring(tempname.LastIndexOf(",") + 1).Trim();
                         }
                         // Everything after the first '=' is the value, so values that contain '='
                         // survive intact.
@@ -153,15 +153,18 @@ namespace BRARITIA.webtool
 
         /// <summary>
         /// Builds "a=1;b=2;" with a trailing ';' and no spaces. It copies the list with ToArray
-        /// first so it can be read while another thread adds to it. It returns an empty string when
-        /// there are no cookies.
+        /// under UpDate's lock so it can be read while another thread adds to it. It returns an
+        /// empty string when there are no cookies.
         /// </summary>
         public string CookieStr
         {
             get
             {
                 string str = string.Empty;
-                foreach (CookieInfo info in this.CookieList.ToArray())
+                CookieInfo[] list;
+                lock (this.CookieList)
+                    list = this.CookieList.ToArray();
+                foreach (CookieInfo info in list)
                 {
                     string str3 = str;
                     str = str3 + info.Name + "=" + info.Value + ";";

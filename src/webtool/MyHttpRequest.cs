@@ -327,10 +327,12 @@ namespace BRARITIA.webtool
 
                 Stream stream = respone.GetResponseStream();
                 
-                // The buffer is sized from ContentLength, and one Read may return fewer bytes than
-                // that, leaving the rest as zeros.
+                // The buffer is sized from ContentLength; Read is repeated until it is full or the
+                // stream ends.
                 bt = new byte[respone.ContentLength];
-                stream.Read(bt,0,bt.Length);
+                int n, read = 0;
+                while (read < bt.Length && (n = stream.Read(bt, read, bt.Length - read)) > 0)
+                    read += n;
                 stream.Close();
 
                 if (respone != null)
@@ -350,7 +352,7 @@ namespace BRARITIA.webtool
         /// <summary>
         /// 发送HTTP请求
         /// </summary>
-        public string HttpRequest(string Url,MyHttpCookie cookie=null)
+        public string HttpRequest(string Url,MyHttpCookie cookie=null,int redirects=0)
         {
             // Forces a full garbage collection on every call, which adds to the cost of each
             // request.
@@ -496,21 +498,13 @@ namespace BRARITIA.webtool
                     // changes stay for later calls.
                     method = "GET";
                     refererUrl = Url;
-                    string a = Url.Replace("//", "^");
-
-                    if (a.Contains("/")) 
-                    {
-                        a = a.Substring(0,a.IndexOf("/"));
-                    }
-                   
-
                     string Location = respone.Headers["Location"];
-                    // Only absolute or root-relative Location values come out right; a path like
-                    // "z" is joined without a slash.
-                    Location = Location.ToLower().StartsWith("http") ? Location : a.Replace("^", "//") + Location;
+                    // A relative Location is resolved against this URL.
+                    Location = new Uri(new Uri(Url), Location).AbsoluteUri;
 
-                    // There is no hop limit, so a redirect loop recurses until the stack runs out.
-                    return HttpRequest(Location, cookie); 
+                    // After 50 hops, the framework's own limit, a redirect loop gives an empty
+                    // string.
+                    return redirects < 50 ? HttpRequest(Location, cookie, redirects + 1) : string.Empty; 
                 }
 
                 ReqStr = strData;
@@ -601,8 +595,11 @@ namespace BRARITIA.webtool
                     cookie.UpDate(cookieStr);
                 }
 
-                // Any unreadable or non-image body throws here and gives null.
-                imgData = Image.FromStream(respone.GetResponseStream());
+                // Any unreadable or non-image body throws here and gives null. The image keeps
+                // its own copy of the body, as it reads from its stream for as long as it lives.
+                MemoryStream body = new MemoryStream();
+                respone.GetResponseStream().CopyTo(body);
+                imgData = Image.FromStream(body);
             }
             catch
             {
