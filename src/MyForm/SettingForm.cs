@@ -1,7 +1,7 @@
 using BRARITIA.webtool;
-using static BRARITIA.webtool.Ali5;
-using static BRARITIA.webtool.Ali8;
-using static BRARITIA.webtool.Ali9;
+using static BRARITIA.webtool.AliSelfAdzoneCreate;
+using static BRARITIA.webtool.AliUnionPubContext;
+using static BRARITIA.webtool.AliAdzoneManage;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

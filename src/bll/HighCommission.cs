@@ -1,8 +1,8 @@
 namespace BRARITIA.bll
 {
     using BRARITIA.webtool;
-    using static BRARITIA.webtool.Ali11;
-    using static BRARITIA.webtool.Ali4;
+    using static BRARITIA.webtool.AliJoinedCampaigns;
+    using static BRARITIA.webtool.AliCommonCampaign;
     using System;
     using System.Text;
 

@@ -3,7 +3,7 @@ using BRARITIA.Properties;
 using BRARITIA.webtool;
 using System.Drawing;
 using System.Threading;
-using static BRARITIA.webtool.Ali8;
+using static BRARITIA.webtool.AliUnionPubContext;
 
 namespace BRARITIA.bll
 {

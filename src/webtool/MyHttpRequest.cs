@@ -11,7 +11,7 @@ namespace BRARITIA.webtool
     /// <summary>
     /// JSON models for a shop coupon lookup response.
     /// </summary>
-    public class Ali10
+    public class AliCoupon
     {
         public class Coupon
         {

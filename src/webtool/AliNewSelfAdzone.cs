@@ -13,7 +13,7 @@ namespace BRARITIA.webtool
     /// reply key exactly. Renaming a C# member is harmless, but changing the attribute text breaks
     /// binding silently: the member keeps its default, 0, false or null, and no error is raised.
     /// </summary>
-    public class Ali7
+    public class AliNewSelfAdzone
     {
         /// <summary>
         /// One promotion channel row. Each row also carries paging fields (startRow, endRow,

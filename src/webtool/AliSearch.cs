@@ -9,7 +9,7 @@ namespace BRARITIA.webtool
     /// Models for the product search response; Search is the root type to deserialize, and the
     /// nested classes mirror the JSON shape key by key.
     /// </summary>
-    public class Ali12
+    public class AliSearch
     {
         public class Head
         {

@@ -7,7 +7,7 @@ namespace BRARITIA.webtool
     /// Holds the typed shapes of the campaign-list reply. It covers the open campaigns and the
     /// applications already filed.
     /// </summary>
-    public class Ali2
+    public class AliCampaigns
     {
         /// <summary>
         /// This is the root of the reply. Data, Info and both Ok flags map one-to-one onto JSON
@@ -48,7 +48,7 @@ namespace BRARITIA.webtool
 
         /// <summary>
         /// Each element describes one campaign. Paging fields repeat on every element, as they do
-        /// in Ali15.
+        /// in AliPromotionEffect.
         /// </summary>
         public class CampaignList
         {

@@ -7,7 +7,7 @@ namespace BRARITIA.webtool
     /// reach the rest through it. Newtonsoft.Json maps JSON keys by the JsonProperty names, so the
     /// C# names can change freely but the attribute strings must match the reply exactly.
     /// </summary>
-    public class Ali9
+    public class AliAdzoneManage
     {
         /// <summary>
         /// Root of the reply. Check Ok, and Info.Ok, before using Data: on failure Data and Info

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace BRARITIA.webtool
 {
-    public class Ali8
+    public class AliUnionPubContext
     {
         public class Data
         {
@@ -228,7 +228,7 @@ namespace BRARITIA.webtool
         public Data Data { get; set; }
 
         [JsonProperty("info")]
-        public Ali8.Info Info { get; set; }
+        public AliUnionPubContext.Info Info { get; set; }
 
         [JsonProperty("invalidKey")]
         public object InvalidKey { get; set; }

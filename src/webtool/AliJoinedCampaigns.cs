@@ -4,7 +4,7 @@ namespace BRARITIA.webtool
     /// Container for the shapes of a joined-campaigns reply; JoinedCampaigns is the root type to
     /// deserialize, and the other nested classes hang off it.
     /// </summary>
-    public class Ali11
+    public class AliJoinedCampaigns
     {
         /// <summary>
         /// Any of these three members stays null when the reply omits the key, so a caller must
@@ -13,13 +13,13 @@ namespace BRARITIA.webtool
         public class Data
         {
             [Newtonsoft.Json.JsonPropertyAttribute("pagelist")]
-            public Ali11.Pagelist[] Pagelist { get; set; }
+            public AliJoinedCampaigns.Pagelist[] Pagelist { get; set; }
 
             [Newtonsoft.Json.JsonPropertyAttribute("paginator")]
-            public Ali11.Paginator Paginator { get; set; }
+            public AliJoinedCampaigns.Paginator Paginator { get; set; }
 
             [Newtonsoft.Json.JsonPropertyAttribute("statusList")]
-            public Ali11.StatusList[] StatusList { get; set; }
+            public AliJoinedCampaigns.StatusList[] StatusList { get; set; }
         }
 
         public class Info
@@ -42,10 +42,10 @@ namespace BRARITIA.webtool
         public class JoinedCampaigns
         {
             [Newtonsoft.Json.JsonPropertyAttribute("data")]
-            public Ali11.Data Data { get; set; }
+            public AliJoinedCampaigns.Data Data { get; set; }
 
             [Newtonsoft.Json.JsonPropertyAttribute("info")]
-            public Ali11.Info Info { get; set; }
+            public AliJoinedCampaigns.Info Info { get; set; }
 
             /// <summary>
             /// Declared as object because the key may be absent or of any JSON type; Json.NET
@@ -375,10 +375,10 @@ namespace BRARITIA.webtool
         public string Name { get; set; }
 
         /// <summary>
-        /// PropsMap is declared in Ali7.
+        /// PropsMap is declared in AliNewSelfAdzone.
         /// </summary>
         [Newtonsoft.Json.JsonPropertyAttribute("propsMap")]
-        public Ali7.PropsMap PropsMap { get; set; }
+        public AliNewSelfAdzone.PropsMap PropsMap { get; set; }
 
         [Newtonsoft.Json.JsonPropertyAttribute("sitestat")]
         public object Sitestat { get; set; }

@@ -5,9 +5,9 @@ namespace BRARITIA.webtool
 
     /// <summary>
     /// Holds the typed shapes of the per-product promotion-effect reply. The nested names repeat
-    /// those in Ali2, so they need to be qualified when both files are in use.
+    /// those in AliCampaigns, so they need to be qualified when both files are in use.
     /// </summary>
-    public class Ali15
+    public class AliPromotionEffect
     {
         /// <summary>
         /// This is the root object of the reply. Ok is carried at this level and again inside Info,
@@ -34,7 +34,7 @@ namespace BRARITIA.webtool
 
         /// <summary>
         /// A missing "resultList" leaves ResultList null, because this class sets no default.
-        /// Ali2.Data, by contrast, starts its arrays empty.
+        /// AliCampaigns.Data, by contrast, starts its arrays empty.
         /// </summary>
         public class Data
         {

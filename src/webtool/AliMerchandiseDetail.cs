@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 namespace BRARITIA.webtool
 {
-    public class Ali3
+    public class AliMerchandiseDetail
     {
         /// <summary>
         /// Response shape for an item search reply, with a paging block and the list of matching

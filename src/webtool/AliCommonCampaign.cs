@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 namespace BRARITIA.webtool
 {
-    public class Ali4
+    public class AliCommonCampaign
     {
         /// <summary>
         /// Response shape for a commission-campaign lookup by item id; Newtonsoft.Json fills it by

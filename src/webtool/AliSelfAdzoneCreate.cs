@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 
 namespace BRARITIA.webtool
 {
-    public class Ali5
+    public class AliSelfAdzoneCreate
     {
         /// <summary>
         /// Data stays null when the ad space was not created.
