@@ -99,18 +99,17 @@ namespace BRARITIA.MyForm
             this.label2.Cursor = Cursors.Hand;
             foreach (Label label in new Label[] { this.label3, this.label4, this.label5 })
             {
-                Label l = label;
-                l.MouseEnter += (param0, param1) => l.Image = Resources.wechat_whitesearchps;
-                l.MouseLeave += (param0, param1) => l.Image = Resources.wechat_whitesearch;
-                l.Cursor = Cursors.Hand;
+                label.MouseEnter += (sender, e) => label.Image = Resources.wechat_whitesearchps;
+                label.MouseLeave += (sender, e) => label.Image = Resources.wechat_whitesearch;
+                label.Cursor = Cursors.Hand;
             }
             DisData();
         }
 
         private void InitializeComponent()
         {
-            DataGridViewCellStyle style = new DataGridViewCellStyle();
-            DataGridViewCellStyle style2 = new DataGridViewCellStyle();
+            DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
+            DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
             this.panel1 = new Panel();
             this.dataGridView1 = new DataGridView();
             this.Column1 = new DataGridViewTextBoxColumn();
@@ -148,18 +147,18 @@ namespace BRARITIA.MyForm
             this.dataGridView1.BorderStyle = BorderStyle.None;
             this.dataGridView1.CellBorderStyle = DataGridViewCellBorderStyle.None;
             this.dataGridView1.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
-            style.BackColor = Color.WhiteSmoke;
-            style.Font = new Font("微软雅黑", 12f);
-            style.ForeColor = SystemColors.WindowText;
-            this.dataGridView1.ColumnHeadersDefaultCellStyle = style;
+            dataGridViewCellStyle1.BackColor = Color.WhiteSmoke;
+            dataGridViewCellStyle1.Font = new Font("微软雅黑", 12f);
+            dataGridViewCellStyle1.ForeColor = SystemColors.WindowText;
+            this.dataGridView1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             this.dataGridView1.ColumnHeadersHeight = 36;
             this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] { this.Column1, this.Column2, this.Column3 });
-            style2.BackColor = Color.WhiteSmoke;
-            style2.Font = new Font("微软雅黑", 11f);
-            style2.ForeColor = Color.FromArgb(0x31, 0x31, 0x31);
-            style2.SelectionBackColor = Color.FromArgb(0xc4, 0xe3, 250);
-            style2.SelectionForeColor = Color.Black;
-            this.dataGridView1.DefaultCellStyle = style2;
+            dataGridViewCellStyle2.BackColor = Color.WhiteSmoke;
+            dataGridViewCellStyle2.Font = new Font("微软雅黑", 11f);
+            dataGridViewCellStyle2.ForeColor = Color.FromArgb(0x31, 0x31, 0x31);
+            dataGridViewCellStyle2.SelectionBackColor = Color.FromArgb(0xc4, 0xe3, 250);
+            dataGridViewCellStyle2.SelectionForeColor = Color.Black;
+            this.dataGridView1.DefaultCellStyle = dataGridViewCellStyle2;
             this.dataGridView1.EnableHeadersVisualStyles = false;
             this.dataGridView1.Location = new Point(22, 15);
             this.dataGridView1.MultiSelect = false;

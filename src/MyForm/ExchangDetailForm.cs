@@ -50,17 +50,16 @@ namespace BRARITIA.MyForm
 
 		private void checkBox1_CheckedChanged(object sender, EventArgs e)
 		{
-			int i;
 			if (checkBox1.Checked)
 			{
 				checkBox1.Text = "取消";
-				for (i = 0; i < dataGridView1.Rows.Count; i++)
+				for (int i = 0; i < dataGridView1.Rows.Count; i++)
 					dataGridView1.Rows[i].Cells[0].Value = true;
 			}
 			else
 			{
 				checkBox1.Text = "全选";
-				for (i = 0; i < dataGridView1.Rows.Count; i++)
+				for (int i = 0; i < dataGridView1.Rows.Count; i++)
 					dataGridView1.Rows[i].Cells[0].Value = false;
 			}
 		}
@@ -83,19 +82,19 @@ namespace BRARITIA.MyForm
 		{
 			templist = new List<string>();
 
-			List<GiftExchangeInfo> qlist = new List<GiftExchangeInfo>();
-			MyWxDBClass.GetGiftExchange(out qlist);
+			List<GiftExchangeInfo> exchanges = new List<GiftExchangeInfo>();
+			MyWxDBClass.GetGiftExchange(out exchanges);
 			// Clears old rows so that a reload does not add each redemption twice.
 			this.dataGridView1.Rows.Clear();
-			for (int i = 0; i < qlist.Count; i++)
+			for (int i = 0; i < exchanges.Count; i++)
 			{
-				templist.Add(qlist[i].Uin);
-				templist.Add(MyConvertClass.GetEmoji(qlist[i].NicName));
-				templist.Add(qlist[i].GiftTitle);
+				templist.Add(exchanges[i].Uin);
+				templist.Add(MyConvertClass.GetEmoji(exchanges[i].NicName));
+				templist.Add(exchanges[i].GiftTitle);
 				
 				this.dataGridView1.Rows.Add(new object[] { 
-					false, i + 1, qlist[i].Geid, qlist[i].Uin, qlist[i].Uin, MyConvertClass.GetEmoji(qlist[i].NicName), qlist[i].ExchangeTime ,qlist[i].GiftTitle
-					, qlist[i].Integral ,gettypestr( qlist[i].State) });
+					false, i + 1, exchanges[i].Geid, exchanges[i].Uin, exchanges[i].Uin, MyConvertClass.GetEmoji(exchanges[i].NicName), exchanges[i].ExchangeTime ,exchanges[i].GiftTitle
+					, exchanges[i].Integral ,gettypestr( exchanges[i].State) });
 				
 			}
 		}
@@ -116,7 +115,6 @@ namespace BRARITIA.MyForm
 		/// </summary>
 		private string gettypestr(int state)
 		{
-			string str = string.Empty;
 			switch (state)
 			{
 				case 0:
@@ -130,7 +128,7 @@ namespace BRARITIA.MyForm
 				case 3:
 					return "失效";
 			}
-			return str;
+			return string.Empty;
 		}
 
 		private void initialization()
@@ -138,48 +136,48 @@ namespace BRARITIA.MyForm
 			base.Icon = global::BRARITIA.Properties.Resources.logo;
 			base.Text = "兑换详情";
 			BRARITIA.MyUI.MySetFormClass.SetHead(this, this.Text);
-			this.label18.MouseEnter += delegate (object param0, EventArgs param1)
+			this.label18.MouseEnter += delegate
 			{
 				this.label18.Image = global::BRARITIA.Properties.Resources.wechat_whitesearchps;
 			};
-			this.label18.MouseLeave += delegate (object param0, EventArgs param1)
+			this.label18.MouseLeave += delegate
 			{
 				this.label18.Image = global::BRARITIA.Properties.Resources.wechat_whitesearch;
 			};
 			this.label18.Cursor = Cursors.Hand;
-			this.label1.MouseEnter += delegate (object param0, EventArgs param1)
+			this.label1.MouseEnter += delegate
 			{
 				this.label1.Image = global::BRARITIA.Properties.Resources.wechat_whitesearchps;
 			};
-			this.label1.MouseLeave += delegate (object param0, EventArgs param1)
+			this.label1.MouseLeave += delegate
 			{
 				this.label1.Image = global::BRARITIA.Properties.Resources.wechat_whitesearch;
 			};
 			this.label1.Cursor = Cursors.Hand;
-			this.label3.MouseEnter += delegate (object param0, EventArgs param1)
+			this.label3.MouseEnter += delegate
 			{
 				this.label3.Image = global::BRARITIA.Properties.Resources.wechat_whitedelps;
 			};
-			this.label3.MouseLeave += delegate (object param0, EventArgs param1)
+			this.label3.MouseLeave += delegate
 			{
 				this.label3.Image = global::BRARITIA.Properties.Resources.wechat_whitedel;
 			};
 			this.label3.Cursor = Cursors.Hand;
-			this.label2.MouseEnter += delegate (object param0, EventArgs param1)
+			this.label2.MouseEnter += delegate
 			{
 				this.label2.Image = global::BRARITIA.Properties.Resources.wechat_whitedelps;
 			};
-			this.label2.MouseLeave += delegate (object param0, EventArgs param1)
+			this.label2.MouseLeave += delegate
 			{
 				this.label2.Image = global::BRARITIA.Properties.Resources.wechat_whitedel;
 			};
 			this.label2.Cursor = Cursors.Hand;
 
-			this.label4.MouseEnter += delegate (object param0, EventArgs param1)
+			this.label4.MouseEnter += delegate
 			{
 				this.label4.Image = global::BRARITIA.Properties.Resources.wechat_setexporeps;
 			};
-			this.label4.MouseLeave += delegate (object param0, EventArgs param1)
+			this.label4.MouseLeave += delegate
 			{
 				this.label4.Image = global::BRARITIA.Properties.Resources.wechat_setexpore;
 			};
@@ -187,16 +185,16 @@ namespace BRARITIA.MyForm
 
 			// The grid has to be filled before the autocomplete source is set, because the word
 			// list is produced by the same pass.
-			List<string> qlist = new List<string>();
-			this.DisData(out qlist);
-			this.textBox6.AutoCompleteCustomSource.AddRange(qlist.ToArray());
+			List<string> words = new List<string>();
+			this.DisData(out words);
+			this.textBox6.AutoCompleteCustomSource.AddRange(words.ToArray());
 			this.textBox6.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
 			this.textBox6.AutoCompleteSource = AutoCompleteSource.CustomSource;
 		}
 
 		private void InitializeComponent()
 		{
-			DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
+			DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
 			DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
 			DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();
 			this.panel1 = new Panel();
@@ -320,14 +318,14 @@ namespace BRARITIA.MyForm
 			this.dataGridView1.CellBorderStyle = DataGridViewCellBorderStyle.None;
 			this.dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
 			this.dataGridView1.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
-			dataGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-			dataGridViewCellStyle.BackColor = Color.WhiteSmoke;
-			dataGridViewCellStyle.Font = new Font("微软雅黑", 13f);
-			dataGridViewCellStyle.ForeColor = SystemColors.WindowText;
-			dataGridViewCellStyle.SelectionBackColor = SystemColors.Highlight;
-			dataGridViewCellStyle.SelectionForeColor = SystemColors.HighlightText;
-			dataGridViewCellStyle.WrapMode = DataGridViewTriState.True;
-			this.dataGridView1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle;
+			dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleLeft;
+			dataGridViewCellStyle1.BackColor = Color.WhiteSmoke;
+			dataGridViewCellStyle1.Font = new Font("微软雅黑", 13f);
+			dataGridViewCellStyle1.ForeColor = SystemColors.WindowText;
+			dataGridViewCellStyle1.SelectionBackColor = SystemColors.Highlight;
+			dataGridViewCellStyle1.SelectionForeColor = SystemColors.HighlightText;
+			dataGridViewCellStyle1.WrapMode = DataGridViewTriState.True;
+			this.dataGridView1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
 			this.dataGridView1.ColumnHeadersHeight = 40;
 			this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] { this.Column5, this.Column1, this.Column10, this.Column2, this.Column3, this.Column9, this.Column6, this.Column4, this.Column7, this.Column8 });
 			dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -408,17 +406,16 @@ namespace BRARITIA.MyForm
 
 		private void label18_Click(object sender, EventArgs e)
 		{
-			int i;
 			// A blank or whitespace-only search shows every row again.
 			if (this.textBox6.Text.Trim() == string.Empty)
 			{
-				for (i = 0; i < this.dataGridView1.Rows.Count; i++)
+				for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
 					this.dataGridView1.Rows[i].Visible = true;
 			}
 			else
 			{
 				// Matching is case-sensitive and uses the untrimmed box text.
-				for (i = 0; i < this.dataGridView1.Rows.Count; i++)
+				for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
 				{
 					if (((this.dataGridView1.Rows[i].Cells[3].Value != null) && this.dataGridView1.Rows[i].Cells[3].Value.ToString().Contains(this.textBox6.Text)) || (((this.dataGridView1.Rows[i].Cells[4].Value != null) && this.dataGridView1.Rows[i].Cells[5].Value.ToString().Contains(this.textBox6.Text)) || ((this.dataGridView1.Rows[i].Cells[7].Value != null) && this.dataGridView1.Rows[i].Cells[7].Value.ToString().Contains(this.textBox6.Text))))
 					{

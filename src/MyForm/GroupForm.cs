@@ -128,11 +128,10 @@ namespace BRARITIA.MyForm
 
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
-            int index;
             if (this.checkBox1.Checked)
             {
                 this.checkBox1.Text = "取消";
-                for (index = 0; index < this.dataGridView1.Rows.Count; index++)
+                for (int index = 0; index < this.dataGridView1.Rows.Count; index++)
                 {
                     this.dataGridView1.Rows[index].Cells[0].Value = true;
                 }
@@ -140,7 +139,7 @@ namespace BRARITIA.MyForm
             else
             {
                 this.checkBox1.Text = "全选";
-                for (index = 0; index < this.dataGridView1.Rows.Count; index++)
+                for (int index = 0; index < this.dataGridView1.Rows.Count; index++)
                 {
                     this.dataGridView1.Rows[index].Cells[0].Value = false;
                 }
@@ -174,24 +173,24 @@ namespace BRARITIA.MyForm
                 }
                 else
                 {
-                    string str2;
-                    string str;
+                    string userName;
+                    string chatRoomId;
                     if (e.ColumnIndex == 6)
                     {
-                        bool flag = false;
+                        bool hasUin = false;
                         // Column 2 holds the username that every MyFindClass lookup uses as its
                         // key.
-                        str2 = this.dataGridView1.Rows[e.RowIndex].Cells[2].Value.ToString();
-                        if (!string.IsNullOrEmpty(str2))
+                        userName = this.dataGridView1.Rows[e.RowIndex].Cells[2].Value.ToString();
+                        if (!string.IsNullOrEmpty(userName))
                         {
-                            str = MyFindClass.Group_UserNameToChatroomID(str2);
-                            int num2 = MyFindClass.Group_UserNameToCount(str2);
-                            flag = MyFindClass.HaveUin(str2);
+                            chatRoomId = MyFindClass.Group_UserNameToChatroomID(userName);
+                            int memberCount = MyFindClass.Group_UserNameToCount(userName);
+                            hasUin = MyFindClass.HaveUin(userName);
                             // The settings dialog needs both a chat room ID and a true HaveUin
                             // result; either one missing means the group is not synced yet.
-                            if (!string.IsNullOrEmpty(str) && flag)
+                            if (!string.IsNullOrEmpty(chatRoomId) && hasUin)
                             {
-                                new GroupSetting(MyFindClass.Group_UserNameToNicName(str2), str2, str, num2)
+                                new GroupSetting(MyFindClass.Group_UserNameToNicName(userName), userName, chatRoomId, memberCount)
                                 {
                                     StartPosition = FormStartPosition.CenterParent
                                 }.ShowDialog();
@@ -204,13 +203,13 @@ namespace BRARITIA.MyForm
                     }
                     else if (e.ColumnIndex == 7)
                     {
-                        str2 = this.dataGridView1.Rows[e.RowIndex].Cells[2].Value.ToString();
-                        if (!string.IsNullOrEmpty(str2))
+                        userName = this.dataGridView1.Rows[e.RowIndex].Cells[2].Value.ToString();
+                        if (!string.IsNullOrEmpty(userName))
                         {
-                            str = MyFindClass.Group_UserNameToChatroomID(str2);
-                            if (!string.IsNullOrEmpty(str))
+                            chatRoomId = MyFindClass.Group_UserNameToChatroomID(userName);
+                            if (!string.IsNullOrEmpty(chatRoomId))
                             {
-                                new J_EditReplySetting(str2, str)
+                                new J_EditReplySetting(userName, chatRoomId)
                                 {
                                     StartPosition = FormStartPosition.CenterParent
                                 }.ShowDialog();
@@ -250,63 +249,62 @@ namespace BRARITIA.MyForm
             GroupForm.UpdateGroup = this.UpDateGroup_;
 
             //开启停止监控
-            this.label1.MouseEnter += delegate (object param0, EventArgs param1)
+            this.label1.MouseEnter += delegate
             {
                 this.label1.Image = BRARITIA.Properties.Resources.wechat_greenps;
             };
-            this.label1.MouseLeave += delegate (object param0, EventArgs param1)
+            this.label1.MouseLeave += delegate
             {
                 this.label1.Image = BRARITIA.Properties.Resources.wechat_green;
             };
             this.label1.Cursor = Cursors.Hand;
             //踢人
-            this.label2.MouseEnter += delegate (object param0, EventArgs param1)
+            this.label2.MouseEnter += delegate
             {
                 this.label2.Image = BRARITIA.Properties.Resources.wechat_pinkps;
             };
-            this.label2.MouseLeave += delegate (object param0, EventArgs param1)
+            this.label2.MouseLeave += delegate
             {
                 this.label2.Image = BRARITIA.Properties.Resources.wechat_pink;
             };
             this.label2.Cursor = Cursors.Hand;
             //手机指令
-            this.label3.MouseEnter += delegate (object param0, EventArgs param1)
+            this.label3.MouseEnter += delegate
             {
                 this.label3.Image = BRARITIA.Properties.Resources.wechat_blueps;
             };
-            this.label3.MouseLeave += delegate (object param0, EventArgs param1)
+            this.label3.MouseLeave += delegate
             {
                 this.label3.Image = BRARITIA.Properties.Resources.wechat_blue;
             };
             this.label3.Cursor = Cursors.Hand;
             //查看白名单
-            this.label4.MouseEnter += delegate (object param0, EventArgs param1)
+            this.label4.MouseEnter += delegate
             {
                 this.label4.Image = BRARITIA.Properties.Resources.wechat_whiteps;
             };
-            this.label4.MouseLeave += delegate (object param0, EventArgs param1)
+            this.label4.MouseLeave += delegate
             {
                 this.label4.Image = BRARITIA.Properties.Resources.wechat_white;
             };
             this.label4.Cursor = Cursors.Hand;
             //查看黑名单
-            this.label5.MouseEnter += delegate (object param0, EventArgs param1)
+            this.label5.MouseEnter += delegate
             {
                 this.label5.Image = BRARITIA.Properties.Resources.wechat_blackps;
             };
-            this.label5.MouseLeave += delegate (object param0, EventArgs param1)
+            this.label5.MouseLeave += delegate
             {
                 this.label5.Image = BRARITIA.Properties.Resources.wechat_black;
             };
             this.label5.Cursor = Cursors.Hand;
 
             //全选
-            this.checkBox1.CheckedChanged += delegate (object param0, EventArgs param1)
+            this.checkBox1.CheckedChanged += delegate
             {
-                int index;
                 if (this.checkBox1.Checked)
                 {
-                    for (index = 0; index < this.dataGridView1.Rows.Count; index++)
+                    for (int index = 0; index < this.dataGridView1.Rows.Count; index++)
                     {
                         this.dataGridView1.Rows[index].Cells[0].Value = true;
                     }
@@ -314,7 +312,7 @@ namespace BRARITIA.MyForm
                 }
                 else
                 {
-                    for (index = 0; index < this.dataGridView1.Rows.Count; index++)
+                    for (int index = 0; index < this.dataGridView1.Rows.Count; index++)
                     {
                         this.dataGridView1.Rows[index].Cells[0].Value = false;
                     }
@@ -651,10 +649,7 @@ namespace BRARITIA.MyForm
         {
             if (base.InvokeRequired)
             {
-                base.Invoke(ShowMessage, new object[]
-                {
-                    str
-                });
+                base.Invoke(ShowMessage, str);
             }
             else
             {
@@ -668,10 +663,7 @@ namespace BRARITIA.MyForm
         {
             if (base.InvokeRequired)
             {
-                base.Invoke(ShowMsg, new object[]
-                {
-                str
-                });
+                base.Invoke(ShowMsg, str);
             }
             else
             {
@@ -778,7 +770,7 @@ namespace BRARITIA.MyForm
                                     Is同步 = item.IsSync;
                                     // Values follow the column order listed on the class,
                                     // including hidden columns 2 and 5.
-                                    object[] objArray = new object[]
+                                    object[] rowValues = new object[]
                                     {
                                         false,
                                         item.ChatRoomID,
@@ -789,7 +781,7 @@ namespace BRARITIA.MyForm
                                         "设置","编辑内容",
                                         Is同步 && !string.IsNullOrEmpty(item.ChatRoomID) ? "正常" : "需要同步"
                                     };
-                                    this.dataGridView1.Rows.Add(objArray);
+                                    this.dataGridView1.Rows.Add(rowValues);
 
                                     if (Is同步 && !string.IsNullOrEmpty(item.ChatRoomID))
                                     {

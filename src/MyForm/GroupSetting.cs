@@ -40,10 +40,9 @@ namespace BRARITIA.MyForm
             MyUI.MySetFormClass.SetHead(this, this.Text);
             foreach (Label label in new Label[] { this.label6, this.label7 })
             {
-                Label l = label;
-                l.MouseEnter += (param0, param1) => l.Image = Resources.wechat_whitesearchps;
-                l.MouseLeave += (param0, param1) => l.Image = Resources.wechat_whitesearch;
-                l.Cursor = Cursors.Hand;
+                label.MouseEnter += (sender, e) => label.Image = Resources.wechat_whitesearchps;
+                label.MouseLeave += (sender, e) => label.Image = Resources.wechat_whitesearch;
+                label.Cursor = Cursors.Hand;
             }
         }
 

@@ -19,11 +19,11 @@ namespace BRARITIA.MyForm
 		/// </summary>
 		public bool Save;
 		public string Contentstr = string.Empty;
-		public J_EditNumForm(string str, string headtxt= "自定义内容")
+		public J_EditNumForm(string content, string headtxt= "自定义内容")
 		{
 			InitializeComponent();
 			Headtxt = headtxt;
-			Contentstr = str;
+			Contentstr = content;
 			// The passed-in value has to be set after InitializeComponent, which would otherwise
 			// reset the box to "0".
 			initialization();
@@ -34,16 +34,16 @@ namespace BRARITIA.MyForm
 			base.Text = Headtxt;
 			BRARITIA.MyUI.MySetFormClass.SetHead(this, this.Text);
 			this.textBox6.Text = Contentstr;
-			this.label6.MouseEnter += delegate (object param0, EventArgs param1)
+			this.label6.MouseEnter += delegate
 			{
 				this.label6.Image = global::BRARITIA.Properties.Resources.wechat_whitesearchps;
 			};
-			this.label6.MouseLeave += delegate (object param0, EventArgs param1)
+			this.label6.MouseLeave += delegate
 			{
 				this.label6.Image = global::BRARITIA.Properties.Resources.wechat_whitesearch;
 			};
 			this.label6.Cursor = Cursors.Hand;
-			this.label6.Click += delegate (object param0, EventArgs param1)
+			this.label6.Click += delegate
 			{
 				Save = true;
 				// Text is returned exactly as typed, with no trimming or number check.

@@ -71,11 +71,11 @@ namespace BRARITIA.MyForm
             this.label2.Cursor = Cursors.Hand;
             this.label3.Cursor = Cursors.Hand;
             this.label4.Cursor = Cursors.Hand;
-            this.label6.MouseEnter += (param0, param1) => label6.Image = Resources.wechat_whitesearchps;
-            this.label6.MouseLeave += (param0, param1) => label6.Image = Resources.wechat_whitesearch;
+            this.label6.MouseEnter += (sender, e) => label6.Image = Resources.wechat_whitesearchps;
+            this.label6.MouseLeave += (sender, e) => label6.Image = Resources.wechat_whitesearch;
             this.label6.Cursor = Cursors.Hand;
-            this.label7.MouseEnter += (param0, param1) => label7.Image = Resources.wechat_whitesearchps;
-            this.label7.MouseLeave += (param0, param1) => label7.Image = Resources.wechat_whitesearch;
+            this.label7.MouseEnter += (sender, e) => label7.Image = Resources.wechat_whitesearchps;
+            this.label7.MouseLeave += (sender, e) => label7.Image = Resources.wechat_whitesearch;
             this.label7.Cursor = Cursors.Hand;
             this.replygroupinfo = BRARITIA.bll.MyWxDBClass.GetReplyGroupInfo(this.GroupRoomID);
             this.textBox2.Text = this.replygroupinfo.Content;

@@ -63,8 +63,8 @@ namespace BRARITIA.MyForm
 
         private void InitializeComponent()
         {
-            DataGridViewCellStyle style = new DataGridViewCellStyle();
-            DataGridViewCellStyle style2 = new DataGridViewCellStyle();
+            DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
+            DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
             this.panel1 = new Panel();
             this.dataGridView1 = new DataGridView();
             this.panel1.SuspendLayout();
@@ -85,25 +85,25 @@ namespace BRARITIA.MyForm
             this.dataGridView1.CellBorderStyle = DataGridViewCellBorderStyle.None;
             this.dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             this.dataGridView1.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
-            style.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            style.BackColor = Color.WhiteSmoke;
-            style.Font = new Font("微软雅黑", 12f);
-            style.ForeColor = SystemColors.WindowText;
-            style.WrapMode = DataGridViewTriState.True;
-            this.dataGridView1.ColumnHeadersDefaultCellStyle = style;
+            dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle1.BackColor = Color.WhiteSmoke;
+            dataGridViewCellStyle1.Font = new Font("微软雅黑", 12f);
+            dataGridViewCellStyle1.ForeColor = SystemColors.WindowText;
+            dataGridViewCellStyle1.WrapMode = DataGridViewTriState.True;
+            this.dataGridView1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             this.dataGridView1.ColumnHeadersHeight = 40;
             string[] headers = { "编号", "创建时间", "订单号", "商品标题", "状态", "付款金额", "佣金", "积分", "绑定群", "绑定人" };
             int[] widths = { 60, 170, 170, 250, 80, 90, 70, 60, 150, 150 };
             for (int i = 0; i < headers.Length; i++)
                 this.dataGridView1.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = headers[i], Name = "Column" + (i + 1), ReadOnly = true, Width = widths[i] });
-            style2.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            style2.BackColor = Color.WhiteSmoke;
-            style2.Font = new Font("微软雅黑", 11f);
-            style2.ForeColor = Color.FromArgb(0x31, 0x31, 0x31);
-            style2.SelectionBackColor = Color.FromArgb(0xc4, 0xe3, 250);
-            style2.SelectionForeColor = Color.Black;
-            style2.WrapMode = DataGridViewTriState.False;
-            this.dataGridView1.DefaultCellStyle = style2;
+            dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle2.BackColor = Color.WhiteSmoke;
+            dataGridViewCellStyle2.Font = new Font("微软雅黑", 11f);
+            dataGridViewCellStyle2.ForeColor = Color.FromArgb(0x31, 0x31, 0x31);
+            dataGridViewCellStyle2.SelectionBackColor = Color.FromArgb(0xc4, 0xe3, 250);
+            dataGridViewCellStyle2.SelectionForeColor = Color.Black;
+            dataGridViewCellStyle2.WrapMode = DataGridViewTriState.False;
+            this.dataGridView1.DefaultCellStyle = dataGridViewCellStyle2;
             this.dataGridView1.EnableHeadersVisualStyles = false;
             this.dataGridView1.Location = new Point(0x16, 20);
             this.dataGridView1.Name = "dataGridView1";

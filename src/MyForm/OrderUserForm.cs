@@ -47,7 +47,7 @@ namespace BRARITIA.MyForm
         {
             if (e.RowIndex >= 0)
             {
-                int num;
+                int points;
                 List<string> source;
                 if (e.ColumnIndex == 4)
                 {
@@ -56,9 +56,9 @@ namespace BRARITIA.MyForm
                     // available points, 6 pending points, 7 used points, 8 confirmed orders, 9
                     // unconfirmed orders, 10 last four digits, 11 order details, 12 delete.
                     source = MyFindClass.User_WxhToGroupNicList(dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString());
-                    for (num = 0; num < source.Count; num++)
+                    for (int i = 0; i < source.Count; i++)
                     {
-                        source[num] = MyConvertClass.GetEmoji(source[num]);
+                        source[i] = MyConvertClass.GetEmoji(source[i]);
                     }
                     MessageBox.Show(string.Join("\r\n", source.ToArray()));
                 }
@@ -71,20 +71,20 @@ namespace BRARITIA.MyForm
                     editForm.ShowDialog();
                     if (editForm.Save)
                     {
-                        num = 0;
+                        points = 0;
                         try
                         {
                             // A blank, non-numeric or out-of-range Int32 entry throws here and is
                             // reported as an input error, so nothing is saved.
-                            num = Convert.ToInt32(editForm.Contentstr.Trim());
+                            points = Convert.ToInt32(editForm.Contentstr.Trim());
                             var msg = string.Empty;
                             // The type code 3 selects available points here and 4 selects pending
                             // points in the column 6 branch; the grid cell is only updated after
                             // the store reports success, so a failed save leaves the old value
                             // showing.
-                            if (MyWxDBClass.EditUserNum(dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), dataGridView1.Rows[e.RowIndex].Cells[3].Value.ToString(), num, 3, out msg))
+                            if (MyWxDBClass.EditUserNum(dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), dataGridView1.Rows[e.RowIndex].Cells[3].Value.ToString(), points, 3, out msg))
                             {
-                                this.dataGridView1.Rows[e.RowIndex].Cells[5].Value = num;
+                                this.dataGridView1.Rows[e.RowIndex].Cells[5].Value = points;
                             }
                             else
                             {
@@ -107,14 +107,14 @@ namespace BRARITIA.MyForm
                     pendingEditForm.ShowDialog();
                     if (pendingEditForm.Save)
                     {
-                        num = 0;
+                        points = 0;
                         try
                         {
-                            num = Convert.ToInt32(pendingEditForm.Contentstr.Trim());
+                            points = Convert.ToInt32(pendingEditForm.Contentstr.Trim());
                             var msg = string.Empty;
-                            if (MyWxDBClass.EditUserNum(dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), dataGridView1.Rows[e.RowIndex].Cells[3].Value.ToString(), num, 4, out msg))
+                            if (MyWxDBClass.EditUserNum(dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), dataGridView1.Rows[e.RowIndex].Cells[3].Value.ToString(), points, 4, out msg))
                             {
-                                this.dataGridView1.Rows[e.RowIndex].Cells[6].Value = num;
+                                this.dataGridView1.Rows[e.RowIndex].Cells[6].Value = points;
                             }
                             else
                             {
@@ -156,10 +156,10 @@ namespace BRARITIA.MyForm
                     }
                     if (e.ColumnIndex == 10)
                     {
-                        var str = dataGridView1.Rows[e.RowIndex].Cells[10].Value == null ? string.Empty : dataGridView1.Rows[e.RowIndex].Cells[10].Value.ToString();
+                        var orderNum4Text = dataGridView1.Rows[e.RowIndex].Cells[10].Value == null ? string.Empty : dataGridView1.Rows[e.RowIndex].Cells[10].Value.ToString();
                         // Column 10 holds the digits comma-joined; the editor shows one entry per
                         // line, so commas become line breaks and are turned back on save.
-                        var publicForm = new J_PublicForm(str.Replace(",", "\r\n"), string.Empty, false, "订单后4位设置(一行一个)", 400, 600)
+                        var publicForm = new J_PublicForm(orderNum4Text.Replace(",", "\r\n"), string.Empty, false, "订单后4位设置(一行一个)", 400, 600)
                         {
                             StartPosition = FormStartPosition.CenterParent
                         };
@@ -172,7 +172,7 @@ namespace BRARITIA.MyForm
                         // Entries split on both line breaks and commas; blank or whitespace-only
                         // entries are dropped, but the rest keep their own spaces and duplicates
                         // are not removed.
-                        source.AddRange(publicForm.Contentstr.Replace("\r\n", ",").Split(new[] { ',' }));
+                        source.AddRange(publicForm.Contentstr.Replace("\r\n", ",").Split(','));
                         source.RemoveAll(s => s.Trim() == string.Empty);
                         if (MyWxDBClass.EditUserLastOrder4Nums(dataGridView1.Rows[e.RowIndex].Cells[1].Value.ToString(), source))
                         {
@@ -279,9 +279,9 @@ namespace BRARITIA.MyForm
 
         private void InitializeComponent()
         {
-            var cellStyle = new DataGridViewCellStyle();
-            var style2 = new DataGridViewCellStyle();
-            var style3 = new DataGridViewCellStyle();
+            var dataGridViewCellStyle1 = new DataGridViewCellStyle();
+            var dataGridViewCellStyle2 = new DataGridViewCellStyle();
+            var dataGridViewCellStyle3 = new DataGridViewCellStyle();
             this.panel1 = new Panel();
             this.label3 = new Label();
             this.label18 = new Label();
@@ -358,30 +358,30 @@ namespace BRARITIA.MyForm
             this.dataGridView1.CellBorderStyle = DataGridViewCellBorderStyle.None;
             this.dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             this.dataGridView1.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
-            cellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            cellStyle.BackColor = Color.WhiteSmoke;
-            cellStyle.Font = new Font("微软雅黑", 13f);
-            cellStyle.ForeColor = SystemColors.WindowText;
-            cellStyle.SelectionBackColor = SystemColors.Highlight;
-            cellStyle.SelectionForeColor = SystemColors.HighlightText;
-            cellStyle.WrapMode = DataGridViewTriState.True;
-            this.dataGridView1.ColumnHeadersDefaultCellStyle = cellStyle;
+            dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle1.BackColor = Color.WhiteSmoke;
+            dataGridViewCellStyle1.Font = new Font("微软雅黑", 13f);
+            dataGridViewCellStyle1.ForeColor = SystemColors.WindowText;
+            dataGridViewCellStyle1.SelectionBackColor = SystemColors.Highlight;
+            dataGridViewCellStyle1.SelectionForeColor = SystemColors.HighlightText;
+            dataGridViewCellStyle1.WrapMode = DataGridViewTriState.True;
+            this.dataGridView1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             this.dataGridView1.ColumnHeadersHeight = 40;
             this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] { this.Column1, this.Column2, this.Column3, this.Column9, this.Column6, this.Column7, this.Column8, this.Column4, this.Column5, this.Column13, this.Column10, this.Column11, this.Column12 });
-            style2.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            style2.BackColor = Color.WhiteSmoke;
-            style2.Font = new Font("微软雅黑", 12f);
-            style2.ForeColor = Color.FromArgb(0x31, 0x31, 0x31);
-            style2.SelectionBackColor = Color.FromArgb(0xc4, 0xe3, 250);
-            style2.SelectionForeColor = Color.Black;
-            style2.WrapMode = DataGridViewTriState.False;
-            this.dataGridView1.DefaultCellStyle = style2;
+            dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle2.BackColor = Color.WhiteSmoke;
+            dataGridViewCellStyle2.Font = new Font("微软雅黑", 12f);
+            dataGridViewCellStyle2.ForeColor = Color.FromArgb(0x31, 0x31, 0x31);
+            dataGridViewCellStyle2.SelectionBackColor = Color.FromArgb(0xc4, 0xe3, 250);
+            dataGridViewCellStyle2.SelectionForeColor = Color.Black;
+            dataGridViewCellStyle2.WrapMode = DataGridViewTriState.False;
+            this.dataGridView1.DefaultCellStyle = dataGridViewCellStyle2;
             this.dataGridView1.EnableHeadersVisualStyles = false;
             this.dataGridView1.Location = new Point(0x16, 0x39);
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.RowHeadersVisible = false;
-            style3.Font = new Font("微软雅黑", 12f);
-            this.dataGridView1.RowsDefaultCellStyle = style3;
+            dataGridViewCellStyle3.Font = new Font("微软雅黑", 12f);
+            this.dataGridView1.RowsDefaultCellStyle = dataGridViewCellStyle3;
             this.dataGridView1.RowTemplate.Height = 40;
             this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView1.Size = new Size(0x4d6, 0x231);
@@ -448,27 +448,26 @@ namespace BRARITIA.MyForm
         /// </summary>
         private void label18_Click(object sender, EventArgs e)
         {
-            int num;
             if (textBox6.Text.Trim() == string.Empty)
             {
-                for (num = 0; num < this.dataGridView1.Rows.Count; num++)
+                for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
                 {
-                    this.dataGridView1.Rows[num].Visible = true;
+                    this.dataGridView1.Rows[i].Visible = true;
                 }
             }
             else
             {
-                for (num = 0; num < this.dataGridView1.Rows.Count; num++)
+                for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
                 {
                     // A row matches when the search text, untrimmed and case-sensitive, appears in
                     // Uin, Wxh or nickname; null cells never match.
-                    if (((dataGridView1.Rows[num].Cells[1].Value != null) && dataGridView1.Rows[num].Cells[1].Value.ToString().Contains(textBox6.Text)) || ((dataGridView1.Rows[num].Cells[2].Value != null) && dataGridView1.Rows[num].Cells[2].Value.ToString().Contains(textBox6.Text)) || ((dataGridView1.Rows[num].Cells[3].Value != null) && dataGridView1.Rows[num].Cells[3].Value.ToString().Contains(textBox6.Text)))
+                    if (((dataGridView1.Rows[i].Cells[1].Value != null) && dataGridView1.Rows[i].Cells[1].Value.ToString().Contains(textBox6.Text)) || ((dataGridView1.Rows[i].Cells[2].Value != null) && dataGridView1.Rows[i].Cells[2].Value.ToString().Contains(textBox6.Text)) || ((dataGridView1.Rows[i].Cells[3].Value != null) && dataGridView1.Rows[i].Cells[3].Value.ToString().Contains(textBox6.Text)))
                     {
-                        this.dataGridView1.Rows[num].Visible = true;
+                        this.dataGridView1.Rows[i].Visible = true;
                     }
                     else
                     {
-                        this.dataGridView1.Rows[num].Visible = false;
+                        this.dataGridView1.Rows[i].Visible = false;
                     }
                 }
             }

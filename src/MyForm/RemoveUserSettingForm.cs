@@ -32,8 +32,8 @@ namespace BRARITIA.MyForm
             this.Text = "踢人设置";
             MyUI.MySetFormClass.SetHead(this, this.Text);
             this.label3.Cursor = Cursors.Hand;
-            this.label6.MouseEnter += (param0, param1) => label6.Image = Resources.wechat_whitesearchps;
-            this.label6.MouseLeave += (param0, param1) => label6.Image = Resources.wechat_whitesearch;
+            this.label6.MouseEnter += (sender, e) => label6.Image = Resources.wechat_whitesearchps;
+            this.label6.MouseLeave += (sender, e) => label6.Image = Resources.wechat_whitesearch;
             this.label6.Cursor = Cursors.Hand;
             this.checkBox1.Checked = Settings.Default.deluserreply;
             this.textBox2.Text = Settings.Default.msg8;

@@ -36,8 +36,8 @@ namespace BRARITIA.MyForm
             this.Text = "发送消息";
             MyUI.MySetFormClass.SetHead(this, this.Text);
             this.label1.Cursor = Cursors.Hand;
-            this.label6.MouseEnter += (param0, param1) => label6.Image = Resources.wechat_whitesearchps;
-            this.label6.MouseLeave += (param0, param1) => label6.Image = Resources.wechat_whitesearch;
+            this.label6.MouseEnter += (sender, e) => label6.Image = Resources.wechat_whitesearchps;
+            this.label6.MouseLeave += (sender, e) => label6.Image = Resources.wechat_whitesearch;
             this.label6.Cursor = Cursors.Hand;
             this.label3.Text = Settings.Default.EnterSend ? "Enter 发送, Ctrl+Enter 换行" : string.Empty;
         }

@@ -60,8 +60,8 @@ namespace BRARITIA.MyForm
             base.Icon = Resources.logo;
             base.Text = "选择邀请的群";
             MyUI.MySetFormClass.SetHead(this, this.Text);
-            this.label6.MouseEnter += (param0, param1) => label6.Image = Resources.wechat_whitesearchps;
-            this.label6.MouseLeave += (param0, param1) => label6.Image = Resources.wechat_whitesearch;
+            this.label6.MouseEnter += (sender, e) => label6.Image = Resources.wechat_whitesearchps;
+            this.label6.MouseLeave += (sender, e) => label6.Image = Resources.wechat_whitesearch;
             this.label6.Cursor = Cursors.Hand;
             List<string> picks = ReadGroups();
             foreach (MyInfoClass.wxGroupInfo group in MainForm.wx.GroupList.ToArray())

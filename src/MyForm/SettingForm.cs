@@ -212,10 +212,10 @@ namespace BRARITIA.MyForm
             {
                 myHttpRequest.SetDefault();
 
-                var str = myHttpRequest.HttpRequest("https://pub.alimama.com/common/site/generalize/guideList.json", MainForm.AliCookie);
+                var guideListJson = myHttpRequest.HttpRequest("https://pub.alimama.com/common/site/generalize/guideList.json", MainForm.AliCookie);
 
                 var jsonsucceed = false;
-                var guideListData = JsonFormat.Str_To_Class<guideListData>(str, out jsonsucceed);
+                var guideListData = JsonFormat.Str_To_Class<guideListData>(guideListJson, out jsonsucceed);
 
                 if (jsonsucceed == false)
                 {
@@ -311,11 +311,11 @@ namespace BRARITIA.MyForm
 
                 // Only the first 100 adzones are requested, so Gettgwid searches no further than
                 // that page.
-                var str2 = myHttpRequest.HttpRequest("https://pub.alimama.com/common/adzone/adzoneManage.json?tab=3&toPage=1&perPageSize=100&gcid=8&_input_charset=utf-8", MainForm.AliCookie);
+                var adzoneJson = myHttpRequest.HttpRequest("https://pub.alimama.com/common/adzone/adzoneManage.json?tab=3&toPage=1&perPageSize=100&gcid=8&_input_charset=utf-8", MainForm.AliCookie);
 
-                var jsonsucceed2 = false;
+                var adzoneJsonSucceed = false;
 
-                adzoneManage = JsonFormat.Str_To_Class<AdzoneManage>(str2, out jsonsucceed2);
+                adzoneManage = JsonFormat.Str_To_Class<AdzoneManage>(adzoneJson, out adzoneJsonSucceed);
                 if (!adzoneManage.Ok)
                 {
                     MessageBox.Show("获取导购推广位失败!请重新登录!");
@@ -400,13 +400,11 @@ namespace BRARITIA.MyForm
 
                 request.SetDefault();
 
-                var value = MainForm.AliCookie.GetCookieValue("_tb_token_");
+                var token = MainForm.AliCookie.GetCookieValue("_tb_token_");
 
                 request.Method = "POST";
 
-                var postString = string.Empty;
-
-                postString = postString + "tag=29&gcid=8&siteid=" + MainForm.tgwid + "&selectact=add&newadzonename=weixin&t=" + MyConvertClass.UNIX_TIMESTAMP_10(DateTime.Now) + "&_tb_token_=" + value;
+                var postString = "tag=29&gcid=8&siteid=" + MainForm.tgwid + "&selectact=add&newadzonename=weixin&t=" + MyConvertClass.UNIX_TIMESTAMP_10(DateTime.Now) + "&_tb_token_=" + token;
 
                 request.PostData = System.Text.Encoding.UTF8.GetBytes(postString);
 
@@ -440,13 +438,11 @@ namespace BRARITIA.MyForm
 
                 request.SetDefault();
 
-                var value = MainForm.AliCookie.GetCookieValue("_tb_token_");
+                var token = MainForm.AliCookie.GetCookieValue("_tb_token_");
 
                 request.Method = "POST";
 
-                var postString = string.Empty;
-
-                postString = postString + "tag=29&gcid=8&siteid=" + MainForm.tgwid + "&selectact=add&newadzonename=weixin&t=" + MyConvertClass.UNIX_TIMESTAMP_10(DateTime.Now) + "&_tb_token_=" + value;
+                var postString = "tag=29&gcid=8&siteid=" + MainForm.tgwid + "&selectact=add&newadzonename=weixin&t=" + MyConvertClass.UNIX_TIMESTAMP_10(DateTime.Now) + "&_tb_token_=" + token;
 
                 request.PostData = System.Text.Encoding.UTF8.GetBytes(postString);
 
@@ -1158,7 +1154,7 @@ namespace BRARITIA.MyForm
             if (!string.IsNullOrEmpty(textBox6.Text.Trim()))
             {
                 MainForm.ManageList.AddRange(textBox6.Text.Split(','));
-                MainForm.ManageList.RemoveAll(new Predicate<string>(s => string.IsNullOrEmpty(s.Trim())));
+                MainForm.ManageList.RemoveAll(s => string.IsNullOrEmpty(s.Trim()));
             }
         }
     }

@@ -32,11 +32,11 @@ namespace BRARITIA.MyForm
             this.textBox1.Text = (logText ?? string.Empty).Replace("\r\n", "\n").Replace("\n", "\r\n");
             base.Icon = Resources.logo;
             BRARITIA.MyUI.MySetFormClass.SetHead(this, this.Text);
-            this.label2.MouseEnter += delegate (object param0, EventArgs param1)
+            this.label2.MouseEnter += delegate
             {
                 this.label2.Image = Resources.uodate_startps;
             };
-            this.label2.MouseLeave += delegate (object param0, EventArgs param1)
+            this.label2.MouseLeave += delegate
             {
                 this.label2.Image = Resources.uodate_start;
             };

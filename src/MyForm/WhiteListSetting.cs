@@ -4,7 +4,6 @@ namespace BRARITIA.MyForm
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Threading;
     using System.Windows.Forms;
 
     public class WhiteListSetting : Form
@@ -107,74 +106,61 @@ namespace BRARITIA.MyForm
             base.Icon = Properties.Resources.logo;
             base.Text = "白名单管理";
             MyUI.MySetFormClass.SetHead(this, this.Text);
-            this.label18.MouseEnter += (delegate (object param0, EventArgs param1)
+            this.label18.MouseEnter += delegate
             {
                 this.label18.Image = Properties.Resources.wechat_whitesearchps;
-            });
-            this.label18.MouseLeave += (delegate (object param0, EventArgs param1)
+            };
+            this.label18.MouseLeave += delegate
             {
                 this.label18.Image = Properties.Resources.wechat_whitesearch;
-            });
+            };
             this.label18.Cursor = Cursors.Hand;
-            this.label1.MouseEnter += (delegate (object param0, EventArgs param1)
+            this.label1.MouseEnter += delegate
             {
                 this.label1.Image = Properties.Resources.wechat_joinwhiteps;
-            });
-            this.label1.MouseLeave += (delegate (object param0, EventArgs param1)
+            };
+            this.label1.MouseLeave += delegate
             {
                 this.label1.Image = Properties.Resources.wechat_joinwhite;
-            });
+            };
             this.label1.Cursor = Cursors.Hand;
-            this.label2.MouseEnter += (delegate (object param0, EventArgs param1)
+            this.label2.MouseEnter += delegate
             {
                 this.label2.Image = Properties.Resources.wechat_lookallps;
-            });
-            this.label2.MouseLeave += (delegate (object param0, EventArgs param1)
+            };
+            this.label2.MouseLeave += delegate
             {
                 this.label2.Image = Properties.Resources.wechat_lookall;
-            });
+            };
             this.label2.Cursor = Cursors.Hand;
-            this.label3.MouseEnter += (delegate (object param0, EventArgs param1)
+            this.label3.MouseEnter += delegate
             {
                 this.label3.Image = Properties.Resources.wechat_whitedelps;
-            });
-            this.label3.MouseLeave += (delegate (object param0, EventArgs param1)
+            };
+            this.label3.MouseLeave += delegate
             {
                 this.label3.Image = Properties.Resources.wechat_whitedel;
-            });
+            };
             this.label3.Cursor = Cursors.Hand;
             List<string> emojiAdCList = new List<string>();
             this.DisData(ref emojiAdCList);
             List<bll.MyInfoClass.wxGroupInfo> gList = new List<bll.MyInfoClass.wxGroupInfo>();
-            bool lockWasTaken = false;
-            object obj2 = null;
-            try
+            lock (MainForm.wx.GroupList)
             {
-                // obj2 keeps the exact object that was locked, so Exit releases that same list
-                // even if GroupList is reassigned meanwhile. lockWasTaken makes Exit run only
-                // after a real Enter.
-                Monitor.Enter(obj2 = MainForm.wx.GroupList, ref lockWasTaken);
                 // The clone is walked after the lock is released, so the member loop below never
                 // holds the shared lock.
                 gList = bll.MyConvertClass.Clone<List<bll.MyInfoClass.wxGroupInfo>>(MainForm.wx.GroupList);
             }
-            finally
-            {
-                if (lockWasTaken)
-                {
-                    Monitor.Exit(obj2);
-                }
-            }
-            foreach (bll.MyInfoClass.wxGroupInfo info2 in gList.ToArray())
+            foreach (bll.MyInfoClass.wxGroupInfo group in gList.ToArray())
             {
                 // Only groups for which HaveUin returns true contribute their members.
-                if (bll.MyFindClass.HaveUin(info2.UserName))
+                if (bll.MyFindClass.HaveUin(group.UserName))
                 {
-                    foreach (bll.MyInfoClass.wxUserInfo info3 in info2.MemberList.ToArray())
+                    foreach (bll.MyInfoClass.wxUserInfo member in group.MemberList.ToArray())
                     {
                         // Entries look like "Ann|--微信号:a01|--群:Team". label1_Click and
                         // label18_Click recognise a picked suggestion by these exact markers.
-                        emojiAdCList.Add(bll.MyConvertClass.GetEmoji(info3.NickName) + "|--微信号:" + info3.Uin + "|--群:" + bll.MyConvertClass.GetEmoji(info2.NickName));
+                        emojiAdCList.Add(bll.MyConvertClass.GetEmoji(member.NickName) + "|--微信号:" + member.Uin + "|--群:" + bll.MyConvertClass.GetEmoji(group.NickName));
                     }
                 }
             }
@@ -186,9 +172,9 @@ namespace BRARITIA.MyForm
 
         private void InitializeComponent()
         {
-            DataGridViewCellStyle style = new DataGridViewCellStyle();
-            DataGridViewCellStyle style2 = new DataGridViewCellStyle();
-            DataGridViewCellStyle style3 = new DataGridViewCellStyle();
+            DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
+            DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
+            DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();
             this.panel1 = new Panel();
             this.label3 = new Label();
             this.label2 = new Label();
@@ -280,30 +266,30 @@ namespace BRARITIA.MyForm
             this.dataGridView1.CellBorderStyle = DataGridViewCellBorderStyle.None;
             this.dataGridView1.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             this.dataGridView1.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
-            style.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            style.BackColor = Color.WhiteSmoke;
-            style.Font = new Font("微软雅黑", 13f);
-            style.ForeColor = SystemColors.WindowText;
-            style.SelectionBackColor = SystemColors.Highlight;
-            style.SelectionForeColor = SystemColors.HighlightText;
-            style.WrapMode = DataGridViewTriState.True;
-            this.dataGridView1.ColumnHeadersDefaultCellStyle = style;
+            dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle1.BackColor = Color.WhiteSmoke;
+            dataGridViewCellStyle1.Font = new Font("微软雅黑", 13f);
+            dataGridViewCellStyle1.ForeColor = SystemColors.WindowText;
+            dataGridViewCellStyle1.SelectionBackColor = SystemColors.Highlight;
+            dataGridViewCellStyle1.SelectionForeColor = SystemColors.HighlightText;
+            dataGridViewCellStyle1.WrapMode = DataGridViewTriState.True;
+            this.dataGridView1.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle1;
             this.dataGridView1.ColumnHeadersHeight = 40;
             this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] { this.Column1, this.Column2, this.Column5, this.Column9, this.Column3, this.Column4 });
-            style2.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            style2.BackColor = Color.WhiteSmoke;
-            style2.Font = new Font("微软雅黑", 12f);
-            style2.ForeColor = Color.FromArgb(0x31, 0x31, 0x31);
-            style2.SelectionBackColor = Color.FromArgb(0xc4, 0xe3, 250);
-            style2.SelectionForeColor = Color.Black;
-            style2.WrapMode = DataGridViewTriState.False;
-            this.dataGridView1.DefaultCellStyle = style2;
+            dataGridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            dataGridViewCellStyle2.BackColor = Color.WhiteSmoke;
+            dataGridViewCellStyle2.Font = new Font("微软雅黑", 12f);
+            dataGridViewCellStyle2.ForeColor = Color.FromArgb(0x31, 0x31, 0x31);
+            dataGridViewCellStyle2.SelectionBackColor = Color.FromArgb(0xc4, 0xe3, 250);
+            dataGridViewCellStyle2.SelectionForeColor = Color.Black;
+            dataGridViewCellStyle2.WrapMode = DataGridViewTriState.False;
+            this.dataGridView1.DefaultCellStyle = dataGridViewCellStyle2;
             this.dataGridView1.EnableHeadersVisualStyles = false;
             this.dataGridView1.Location = new Point(0x16, 0x39);
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.RowHeadersVisible = false;
-            style3.Font = new Font("微软雅黑", 12f);
-            this.dataGridView1.RowsDefaultCellStyle = style3;
+            dataGridViewCellStyle3.Font = new Font("微软雅黑", 12f);
+            this.dataGridView1.RowsDefaultCellStyle = dataGridViewCellStyle3;
             this.dataGridView1.RowTemplate.Height = 40;
             this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView1.Size = new Size(0x3da, 0x231);
@@ -380,14 +366,14 @@ namespace BRARITIA.MyForm
                 // The text is trimmed here. The suggestion branch passes the extracted Uin exactly
                 // as SubString returns it.
                 string wxNum = this.textBox6.Text.Trim();
-                string str3 = bll.MyFindClass.User_UinToNicName(wxNum, "");
-                if (string.IsNullOrEmpty(str3))
+                string nicName = bll.MyFindClass.User_UinToNicName(wxNum, "");
+                if (string.IsNullOrEmpty(nicName))
                 {
                     MessageBox.Show("未找到此人,添加失败");
                 }
                 else
                 {
-                    bll.MyWxDBClass.AddBWInfoForUin(wxNum, str3, true);
+                    bll.MyWxDBClass.AddBWInfoForUin(wxNum, nicName, true);
                     this.DisData();
                 }
             }
@@ -395,10 +381,9 @@ namespace BRARITIA.MyForm
 
         private void label18_Click(object sender, EventArgs e)
         {
-            int i;
             if (this.textBox6.Text.Contains("|--微信号:"))
             {
-                for (i = 0; i < this.dataGridView1.Rows.Count; i++)
+                for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
                 {
                     // A picked suggestion is longer than any cell, so the containment is reversed.
                     // The row shows when the whole text contains its Uin or its emoji nickname,
@@ -415,7 +400,7 @@ namespace BRARITIA.MyForm
             }
             else
             {
-                for (i = 0; i < this.dataGridView1.Rows.Count; i++)
+                for (int i = 0; i < this.dataGridView1.Rows.Count; i++)
                 {
                     // Typed text matches as a substring of the Uin or the emoji nickname. Empty
                     // text matches every row.
