@@ -22,35 +22,35 @@ namespace BRARITIA
     {
         private static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
-            string str = "";
-            string str2 = "出现应用程序未处理的异常：" + DateTime.Now.ToString() + "\r\n";
+            string message = "";
+            string header = "出现应用程序未处理的异常：" + DateTime.Now.ToString() + "\r\n";
             Exception exception = e.Exception;
             if (exception != null)
             {
-                str = string.Format(str2 + "异常类型：{0}\r\n异常消息：{1}\r\n异常信息：{2}\r\n", new object[] { exception.GetType().Name, exception.Message, exception.StackTrace });
+                message = string.Format(header + "异常类型：{0}\r\n异常消息：{1}\r\n异常信息：{2}\r\n", exception.GetType().Name, exception.Message, exception.StackTrace);
             }
             else
             {
-                str = string.Format("应用程序线程错误:{0}", e);
+                message = string.Format("应用程序线程错误:{0}", e);
             }
-            writeLog(str);
+            writeLog(message);
             MessageBox.Show("软件发生未知错误,需要重启软件再操作！", "系统错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
 
         private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            string str = "";
+            string message = "";
             Exception exceptionObject = e.ExceptionObject as Exception;
-            string str2 = "出现应用程序未处理的异常：" + DateTime.Now.ToString() + "\r\n";
+            string header = "出现应用程序未处理的异常：" + DateTime.Now.ToString() + "\r\n";
             if (exceptionObject != null)
             {
-                str = string.Format(str2 + "Application UnhandledException:{0};\n\r堆栈信息:{1}", exceptionObject.Message, exceptionObject.StackTrace);
+                message = string.Format(header + "Application UnhandledException:{0};\n\r堆栈信息:{1}", exceptionObject.Message, exceptionObject.StackTrace);
             }
             else
             {
-                str = string.Format("Application UnhandledError:{0}", e);
+                message = string.Format("Application UnhandledError:{0}", e);
             }
-            writeLog(str);
+            writeLog(message);
             MessageBox.Show("软件发生未知错误,需要重启软件再操作！", "系统错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
 
@@ -74,12 +74,12 @@ namespace BRARITIA
             }
         }
 
-        public static string GetPage(string url, System.Text.Encoding Ec)
+        public static string GetPage(string url, System.Text.Encoding encoding)
         {
             try
             {
 
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url.ToString());
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.ServicePoint.Expect100Continue = true;
                 request.Method = "GET";
                 request.Timeout = 5000;
@@ -87,19 +87,17 @@ namespace BRARITIA
                 request.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 6.1; Trident/4.0; SLCC2; .NET CLR 2.0.50727; .NET CLR 3.5.30729; .NET CLR 3.0.30729; Media Center PC 6.0)";
                 request.ContentType = "application/x-www-form-urlencoded";
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream(), Ec);
+                StreamReader reader = new StreamReader(response.GetResponseStream(), encoding);
                 string str = reader.ReadToEnd();
                 reader.Close();
                 return str;
             }
             catch (System.Exception ex)
             {
-                string result = GetPage2(url, Ec);
-
-                return result;
+                return GetPage2(url, encoding);
             }
         }
-        private static string GetPage2(string url, System.Text.Encoding Ec)
+        private static string GetPage2(string url, System.Text.Encoding encoding)
         {
             HttpWebRequest request = null;
             HttpWebResponse response = null;
@@ -113,13 +111,9 @@ namespace BRARITIA
                 response = (HttpWebResponse)request.GetResponse();
                 if ((response.StatusCode == HttpStatusCode.OK) && (response.ContentLength < 0x100000L))
                 {
-                    reader = new StreamReader(response.GetResponseStream(), Ec);
+                    reader = new StreamReader(response.GetResponseStream(), encoding);
                     return reader.ReadToEnd();
                 }
-            }
-            catch
-            {
-                throw;
             }
             finally
             {
@@ -335,8 +329,7 @@ namespace BRARITIA
 
         private static long UNIX_TIMESTAMP(DateTime dateTime)
         {
-            long ticks = (dateTime.Ticks - DateTime.Parse("1970-01-01 08:00:00").Ticks) / 10000000L;
-            return ticks;
+            return (dateTime.Ticks - DateTime.Parse("1970-01-01 08:00:00").Ticks) / TimeSpan.TicksPerSecond;
         }
 
         private static void writeLog(string str)
@@ -345,7 +338,6 @@ namespace BRARITIA
             {
                 writer.WriteLine(str);
                 writer.WriteLine("---------------------------------------------------------");
-                writer.Close();
             }
         }
 

@@ -117,7 +117,7 @@ namespace BRARITIA.bll
                         }
 
                
-                        string forSportsGoods = "";
+                        string postData = "";
                         if (!MinNeedApply)
                         {
 
@@ -199,10 +199,10 @@ namespace BRARITIA.bll
                                     MyHttp.SetDefault();
                                     MyHttp.Method = "POST";
                               
-                                    forSportsGoods = "pubCampaignid=" + WillApplyExistCampId +
+                                    postData = "pubCampaignid=" + WillApplyExistCampId +
                                                      "&t=" + UNIX_TIMESTAMP(DateTime.Now) +
                                                      "&_tb_token_=" + MyAliCookie.GetCookieValue("_tb_token_");
-                                    MyHttp.PostData = System.Text.Encoding.UTF8.GetBytes(forSportsGoods);
+                                    MyHttp.PostData = System.Text.Encoding.UTF8.GetBytes(postData);
                                     str = MyHttp.HttpRequest("http://pub.alimama.com/campaign/exitCampaign.json", MyAliCookie);
                                    
                                 }
@@ -214,17 +214,17 @@ namespace BRARITIA.bll
                                 MyHttp.SetDefault();
                                 MyHttp.Method = "POST";
 
-                                forSportsGoods = "campId=" + tkMinNoCommonCampid +
+                                postData = "campId=" + tkMinNoCommonCampid +
                                                  "&keeperid=" + tkMinNoCommonShopKeeperId + "&applyreason=" + System.Web.HttpUtility.UrlEncode(Properties.Settings.Default.reason, System.Text.Encoding.UTF8) +
                                                  "&t=" + UNIX_TIMESTAMP(DateTime.Now) +
                                                  "&_tb_token_=" + MyAliCookie.GetCookieValue("_tb_token_") + "&pvid=" + pvId;
-                                MyHttp.PostData = System.Text.Encoding.UTF8.GetBytes(forSportsGoods);
+                                MyHttp.PostData = System.Text.Encoding.UTF8.GetBytes(postData);
                                 str = MyHttp.HttpRequest("http://pub.alimama.com/pubauc/applyForCommonCampaign.json", MyAliCookie);
 
                             }
                             // With no campaign above the starting rate, there is nothing more to
                             // apply for.
-                            if (!(MinRateCommCampid != string.Empty))
+                            if (MinRateCommCampid == string.Empty)
                             {
                                 return;
                             }
@@ -234,11 +234,11 @@ namespace BRARITIA.bll
                             MyHttp.SetDefault();
                             MyHttp.Method = "POST";
 
-                            forSportsGoods = "campId=" + MinRateCommCampid +
+                            postData = "campId=" + MinRateCommCampid +
                                              "&keeperid=" + MinRateShopKeeperId + "&applyreason=" + System.Web.HttpUtility.UrlEncode(Properties.Settings.Default.reason, System.Text.Encoding.UTF8) +
                                              "&t=" + UNIX_TIMESTAMP(DateTime.Now) +
                                              "&_tb_token_=" + MyAliCookie.GetCookieValue("_tb_token_") + "&pvid=" + pvId;
-                            MyHttp.PostData = System.Text.Encoding.UTF8.GetBytes(forSportsGoods);
+                            MyHttp.PostData = System.Text.Encoding.UTF8.GetBytes(postData);
                             str = MyHttp.HttpRequest("http://pub.alimama.com/pubauc/applyForCommonCampaign.json", MyAliCookie);
                         
                             return;
@@ -301,10 +301,10 @@ namespace BRARITIA.bll
                                 MyHttp.SetDefault();
                                 MyHttp.Method = "POST";
                              
-                                forSportsGoods = "pubCampaignid=" + WillApplyExistCampId +
+                                postData = "pubCampaignid=" + WillApplyExistCampId +
                                                  "&t=" + UNIX_TIMESTAMP(DateTime.Now) +
                                                  "&_tb_token_=" + MyAliCookie.GetCookieValue("_tb_token_");
-                                MyHttp.PostData = System.Text.Encoding.UTF8.GetBytes(forSportsGoods);
+                                MyHttp.PostData = System.Text.Encoding.UTF8.GetBytes(postData);
                                 
                                 str = MyHttp.HttpRequest("http://pub.alimama.com/campaign/exitCampaign.json", MyAliCookie);
 
@@ -333,14 +333,14 @@ namespace BRARITIA.bll
 
 
         /// <summary>
-        /// Milliseconds from 1970-01-01 08:00 local time. 0x2710 is 10000 ticks per millisecond.
+        /// Milliseconds from 1970-01-01 08:00 local time.
         /// The result equals Unix milliseconds only when the local zone is UTC+8.
         /// </summary>
         private long UNIX_TIMESTAMP(DateTime dateTime)
         {
             long ticks = dateTime.Ticks;
-            DateTime time2 = DateTime.Parse("1970-01-01 08:00:00");
-            return ((ticks - time2.Ticks) / 0x2710L);
+            DateTime epoch = DateTime.Parse("1970-01-01 08:00:00");
+            return ((ticks - epoch.Ticks) / TimeSpan.TicksPerMillisecond);
         }
 
     }

@@ -55,35 +55,33 @@ namespace BRARITIA.bll
             /////转换消息内容
             if (Content.Contains("[图片,"))
             {
-                string xx = Content;
-                List<String> jh = new List<string>();
-                string jh2 = string.Empty;
+                string rest = Content;
+                List<String> pieces = new List<string>();
 
                 try
                 {
                     // Each pass takes the text before the next "[图片," marker and the name up to
                     // its "]". For example, "hi[图片,a.png]bye" gives "hi", "图片,a.png", "bye".
-                    while (xx.Contains("[图片,") && xx.IndexOf("]", xx.IndexOf("[图片,")) >= 0)
+                    while (rest.Contains("[图片,") && rest.IndexOf("]", rest.IndexOf("[图片,")) >= 0)
                     {
-                        jh2 = xx.Substring(0, xx.IndexOf("[图片,"));
-                        jh.Add(jh2);
-                        xx = xx.Substring(xx.IndexOf("[图片,") + "[图片,".Length);
-                        jh.Add("图片," + xx.Substring(0, xx.IndexOf("]")));
-                        xx = xx.Substring(xx.IndexOf("]") + "]".Length);
+                        pieces.Add(rest.Substring(0, rest.IndexOf("[图片,")));
+                        rest = rest.Substring(rest.IndexOf("[图片,") + "[图片,".Length);
+                        pieces.Add("图片," + rest.Substring(0, rest.IndexOf("]")));
+                        rest = rest.Substring(rest.IndexOf("]") + "]".Length);
                     }
                     // Trailing text after the last marker, an unclosed marker included, is queued
                     // only if it is not blank.
-                    if (xx.Trim() != string.Empty)
+                    if (rest.Trim() != string.Empty)
                     {
-                        jh.Add(xx);
+                        pieces.Add(rest);
                     }
 
 
                 }
                 catch
                 { }
-                string tempStr = string.Empty;
-                foreach (string item in jh.ToArray())
+                string imageName = string.Empty;
+                foreach (string item in pieces.ToArray())
                 {
                     if (item.Trim() == string.Empty)
                         continue;
@@ -93,12 +91,11 @@ namespace BRARITIA.bll
                         continue;
                     if (item.StartsWith("图片,"))
                     {
-                        tempStr = string.Empty;
                         // Everything after the first comma is the file name, commas included.
-                        tempStr = item.Substring("图片,".Length).Trim();
+                        imageName = item.Substring("图片,".Length).Trim();
                         // A picture whose file is missing from ImageDir is dropped silently, with
                         // no text sent in its place.
-                        if (File.Exists(Application.StartupPath + "\\ImageDir\\" + tempStr))
+                        if (File.Exists(Application.StartupPath + "\\ImageDir\\" + imageName))
                         {
                             MyInfoClass.wxActionInfo info_wxAction = new MyInfoClass.wxActionInfo()
                             {
@@ -110,7 +107,7 @@ namespace BRARITIA.bll
                             MyInfoClass.wxActionInfo_send info_send = new MyInfoClass.wxActionInfo_send()
                             {
                                 Type = 1,
-                                ImagePath = Application.StartupPath + "\\ImageDir\\" + tempStr,
+                                ImagePath = Application.StartupPath + "\\ImageDir\\" + imageName,
                                 FromUserName = wxAction.wxUserName,
                                 ToUserName = toUserNameStr
                             };
@@ -144,22 +141,22 @@ namespace BRARITIA.bll
             }
 
             // No marker present: the full Content goes out as a single text action.
-            MyInfoClass.wxActionInfo info_wxAction_aa = new MyInfoClass.wxActionInfo()
+            MyInfoClass.wxActionInfo action = new MyInfoClass.wxActionInfo()
             {
                 ActionType = 1,
                 AddTime = DateTime.Now,
                 SendType = MyInfoClass.SendType.发送内容,
             };
 
-            MyInfoClass.wxActionInfo_send info_send_aa = new MyInfoClass.wxActionInfo_send()
+            MyInfoClass.wxActionInfo_send send = new MyInfoClass.wxActionInfo_send()
             {
                 Type = 0,
                 Content = Content,
                 FromUserName = wxAction.wxUserName,
                 ToUserName = toUserNameStr
             };
-            info_wxAction_aa.ActionData = info_send_aa;
-            MainForm.wx.ActionList.Add(info_wxAction_aa);
+            action.ActionData = send;
+            MainForm.wx.ActionList.Add(action);
         }
 
      }

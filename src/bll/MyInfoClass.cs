@@ -805,8 +805,7 @@ namespace BRARITIA.bll
                     // remarkName must not be null.
                     if (string.IsNullOrEmpty(wxh) && remarkName.Contains("_et_"))
                     {
-                        string uin_t = remarkName.Substring(remarkName.LastIndexOf("_et_") + "_et_".Length);
-                        wxh = uin_t;
+                        wxh = remarkName.Substring(remarkName.LastIndexOf("_et_") + "_et_".Length);
                         return wxh;
                     }
                     else
@@ -839,8 +838,7 @@ namespace BRARITIA.bll
                 {
                     if (string.IsNullOrEmpty(wxh) && remarkName.Contains("_et_"))
                     {
-                        string uin_t = remarkName.Substring(remarkName.LastIndexOf("_et_") + "_et_".Length);
-                        wxh = uin_t;
+                        wxh = remarkName.Substring(remarkName.LastIndexOf("_et_") + "_et_".Length);
                         return wxh;
                     }
                     else

@@ -22,10 +22,6 @@ namespace BRARITIA.bll
 
         private static bool shouldStop;
 
-        static ToExcel()
-        {
-        }
-
         /// <summary>
         /// Returns false for an empty table or on any exception. The encoding argument does not
         /// affect the file's encoding.
@@ -40,7 +36,6 @@ namespace BRARITIA.bll
                     // Reset so progress readers do not see counts from a previous export.
                     rowRead = 0;
                     percent = 0;
-                    int rows = dt.Rows.Count;
                     // Code page 0 is the system default ANSI encoding, and false overwrites any
                     // existing file.
                     sw = new StreamWriter(savePath, false, Encoding.GetEncoding(0));
@@ -74,7 +69,6 @@ namespace BRARITIA.bll
                         Application.DoEvents();
                     }
                     sw.Dispose();
-                    sw.Close();
                     return true;
                 }
                 catch
