@@ -1,5 +1,7 @@
 namespace BRARITIA.webtool
 {
+    using Newtonsoft.Json;
+
     /// <summary>
     /// Container for the shapes of a joined-campaigns reply; JoinedCampaigns is the root type to
     /// deserialize, and the other nested classes hang off it.
@@ -12,13 +14,13 @@ namespace BRARITIA.webtool
         /// </summary>
         public class Data
         {
-            [Newtonsoft.Json.JsonPropertyAttribute("pagelist")]
+            [JsonProperty("pagelist")]
             public AliJoinedCampaigns.Pagelist[] Pagelist { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("paginator")]
+            [JsonProperty("paginator")]
             public AliJoinedCampaigns.Paginator Paginator { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("statusList")]
+            [JsonProperty("statusList")]
             public AliJoinedCampaigns.StatusList[] StatusList { get; set; }
         }
 
@@ -28,10 +30,10 @@ namespace BRARITIA.webtool
             /// Typed as object, so a string, a number or a nested structure all deserialize here
             /// without error.
             /// </summary>
-            [Newtonsoft.Json.JsonPropertyAttribute("message")]
+            [JsonProperty("message")]
             public object Message { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("ok")]
+            [JsonProperty("ok")]
             public bool Ok { get; set; }
         }
 
@@ -41,20 +43,20 @@ namespace BRARITIA.webtool
         /// </summary>
         public class JoinedCampaigns
         {
-            [Newtonsoft.Json.JsonPropertyAttribute("data")]
+            [JsonProperty("data")]
             public AliJoinedCampaigns.Data Data { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("info")]
+            [JsonProperty("info")]
             public AliJoinedCampaigns.Info Info { get; set; }
 
             /// <summary>
             /// Declared as object because the key may be absent or of any JSON type; Json.NET
             /// leaves it null when missing and otherwise hands back whatever token it read.
             /// </summary>
-            [Newtonsoft.Json.JsonPropertyAttribute("invalidKey")]
+            [JsonProperty("invalidKey")]
             public object InvalidKey { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("ok")]
+            [JsonProperty("ok")]
             public bool Ok { get; set; }
         }
 
@@ -65,118 +67,118 @@ namespace BRARITIA.webtool
         public class Pagelist
         {
             /// <summary>
-            /// Both campaignId and id are mapped; the code never shows they hold the same value, so
+            /// Both campaignId and id are mapped; they are not known to hold the same value, so
             /// neither one should be swapped for the other.
             /// </summary>
-            [Newtonsoft.Json.JsonPropertyAttribute("campaignId")]
+            [JsonProperty("campaignId")]
             public long CampaignId { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("campaignName")]
+            [JsonProperty("campaignName")]
             public string CampaignName { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("campaignStatus")]
+            [JsonProperty("campaignStatus")]
             public long CampaignStatus { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("campaignType")]
+            [JsonProperty("campaignType")]
             public long CampaignType { get; set; }
 
             /// <summary>
             /// The timestamps stay as raw strings. Any parsing is left to the caller, so a change
             /// of format in the reply cannot break deserialization here.
             /// </summary>
-            [Newtonsoft.Json.JsonPropertyAttribute("createTime")]
+            [JsonProperty("createTime")]
             public string CreateTime { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("endRow")]
+            [JsonProperty("endRow")]
             public long EndRow { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("firstPage")]
+            [JsonProperty("firstPage")]
             public bool FirstPage { get; set; }
 
             /// <summary>
             /// The fields typed as object take whatever JSON arrives, including null, so a change
             /// of shape on these keys will not throw.
             /// </summary>
-            [Newtonsoft.Json.JsonPropertyAttribute("highUserCpaCommissionDTO")]
+            [JsonProperty("highUserCpaCommissionDTO")]
             public object HighUserCpaCommissionDTO { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("id")]
+            [JsonProperty("id")]
             public long Id { get; set; }
 
             /// <summary>
             /// The property name copies the JSON key "invalideCampaign" exactly; renaming the
             /// attribute string would leave it unbound and always false.
             /// </summary>
-            [Newtonsoft.Json.JsonPropertyAttribute("invalideCampaign")]
+            [JsonProperty("invalideCampaign")]
             public bool InvalideCampaign { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("keeperExtName")]
+            [JsonProperty("keeperExtName")]
             public string KeeperExtName { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("lastPage")]
+            [JsonProperty("lastPage")]
             public bool LastPage { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("newUserCpaCommissionDTO")]
+            [JsonProperty("newUserCpaCommissionDTO")]
             public object NewUserCpaCommissionDTO { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("nextPage")]
+            [JsonProperty("nextPage")]
             public long NextPage { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("orderStr")]
+            [JsonProperty("orderStr")]
             public object OrderStr { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("oriMemberId")]
+            [JsonProperty("oriMemberId")]
             public object OriMemberId { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("perPageSize")]
+            [JsonProperty("perPageSize")]
             public long PerPageSize { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("previousPage")]
+            [JsonProperty("previousPage")]
             public long PreviousPage { get; set; }
 
             /// <summary>
             /// long is used for numeric ids so that values above Int32.MaxValue still fit.
             /// </summary>
-            [Newtonsoft.Json.JsonPropertyAttribute("pubId")]
+            [JsonProperty("pubId")]
             public long PubId { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("reason")]
+            [JsonProperty("reason")]
             public string Reason { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("refuseComments")]
+            [JsonProperty("refuseComments")]
             public object RefuseComments { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("sbegintime")]
+            [JsonProperty("sbegintime")]
             public object Sbegintime { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("sendtime")]
+            [JsonProperty("sendtime")]
             public object Sendtime { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("shopKeeperId")]
+            [JsonProperty("shopKeeperId")]
             public long ShopKeeperId { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("shopName")]
+            [JsonProperty("shopName")]
             public object ShopName { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("startRow")]
+            [JsonProperty("startRow")]
             public long StartRow { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("status")]
+            [JsonProperty("status")]
             public long Status { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("tbknickname")]
+            [JsonProperty("tbknickname")]
             public object Tbknickname { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("toPage")]
+            [JsonProperty("toPage")]
             public long ToPage { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("totalItem")]
+            [JsonProperty("totalItem")]
             public long TotalItem { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("totalPage")]
+            [JsonProperty("totalPage")]
             public long TotalPage { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("updateTime")]
+            [JsonProperty("updateTime")]
             public string UpdateTime { get; set; }
         }
 
@@ -185,46 +187,46 @@ namespace BRARITIA.webtool
         /// </summary>
         public class Paginator
         {
-            [Newtonsoft.Json.JsonPropertyAttribute("beginIndex")]
+            [JsonProperty("beginIndex")]
             public long BeginIndex { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("endIndex")]
+            [JsonProperty("endIndex")]
             public long EndIndex { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("firstPage")]
+            [JsonProperty("firstPage")]
             public long FirstPage { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("items")]
+            [JsonProperty("items")]
             public long Items { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("itemsPerPage")]
+            [JsonProperty("itemsPerPage")]
             public long ItemsPerPage { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("lastPage")]
+            [JsonProperty("lastPage")]
             public long LastPage { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("length")]
+            [JsonProperty("length")]
             public long Length { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("nextPage")]
+            [JsonProperty("nextPage")]
             public long NextPage { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("offset")]
+            [JsonProperty("offset")]
             public long Offset { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("page")]
+            [JsonProperty("page")]
             public long Page { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("pages")]
+            [JsonProperty("pages")]
             public long Pages { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("previousPage")]
+            [JsonProperty("previousPage")]
             public long PreviousPage { get; set; }
 
             /// <summary>
             /// Holds page numbers as a JSON array; it stays null when the key is absent.
             /// </summary>
-            [Newtonsoft.Json.JsonPropertyAttribute("slider")]
+            [JsonProperty("slider")]
             public long[] Slider { get; set; }
         }
 
@@ -234,55 +236,55 @@ namespace BRARITIA.webtool
         /// </summary>
         public class StatusList
         {
-            [Newtonsoft.Json.JsonPropertyAttribute("endRow")]
+            [JsonProperty("endRow")]
             public long EndRow { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("firstPage")]
+            [JsonProperty("firstPage")]
             public bool FirstPage { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("key")]
+            [JsonProperty("key")]
             public string Key { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("keycode")]
+            [JsonProperty("keycode")]
             public string Keycode { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("keydesc")]
+            [JsonProperty("keydesc")]
             public string Keydesc { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("keyname")]
+            [JsonProperty("keyname")]
             public string Keyname { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("lastPage")]
+            [JsonProperty("lastPage")]
             public bool LastPage { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("nextPage")]
+            [JsonProperty("nextPage")]
             public long NextPage { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("orderStr")]
+            [JsonProperty("orderStr")]
             public object OrderStr { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("perPageSize")]
+            [JsonProperty("perPageSize")]
             public long PerPageSize { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("previousPage")]
+            [JsonProperty("previousPage")]
             public long PreviousPage { get; set; }
 
             /// <summary>
             /// Kept as a string exactly as received.
             /// </summary>
-            [Newtonsoft.Json.JsonPropertyAttribute("reftables")]
+            [JsonProperty("reftables")]
             public string Reftables { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("startRow")]
+            [JsonProperty("startRow")]
             public long StartRow { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("toPage")]
+            [JsonProperty("toPage")]
             public long ToPage { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("totalItem")]
+            [JsonProperty("totalItem")]
             public long TotalItem { get; set; }
 
-            [Newtonsoft.Json.JsonPropertyAttribute("totalPage")]
+            [JsonProperty("totalPage")]
             public long TotalPage { get; set; }
         }
     }
@@ -293,13 +295,13 @@ namespace BRARITIA.webtool
     /// </summary>
     public class ShortInfo
     {
-        [Newtonsoft.Json.JsonPropertyAttribute("code")]
+        [JsonProperty("code")]
         public string Code { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("src")]
+        [JsonProperty("src")]
         public string Src { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("url")]
+        [JsonProperty("url")]
         public string Url { get; set; }
     }
 
@@ -309,10 +311,10 @@ namespace BRARITIA.webtool
     /// </summary>
     public class DelContactInfo
     {
-        [Newtonsoft.Json.JsonPropertyAttribute("ContactFlag")]
+        [JsonProperty("ContactFlag")]
         public long ContactFlag { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("UserName")]
+        [JsonProperty("UserName")]
         public string UserName { get; set; }
     }
 
@@ -325,7 +327,7 @@ namespace BRARITIA.webtool
         /// <summary>
         /// BaseResponse is declared in another file within this namespace.
         /// </summary>
-        [Newtonsoft.Json.JsonPropertyAttribute("BaseResponse")]
+        [JsonProperty("BaseResponse")]
         public BaseResponse BaseResponse { get; set; }
     }
 
@@ -335,75 +337,75 @@ namespace BRARITIA.webtool
     /// </summary>
     public class GuideList
     {
-        [Newtonsoft.Json.JsonPropertyAttribute("account1")]
+        [JsonProperty("account1")]
         public object Account1 { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("account2")]
+        [JsonProperty("account2")]
         public object Account2 { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("account3")]
+        [JsonProperty("account3")]
         public object Account3 { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("auditNum")]
+        [JsonProperty("auditNum")]
         public long AuditNum { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("auditorId")]
+        [JsonProperty("auditorId")]
         public object AuditorId { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("autoGeneratedSite")]
+        [JsonProperty("autoGeneratedSite")]
         public bool AutoGeneratedSite { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("category2")]
+        [JsonProperty("category2")]
         public string Category2 { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("category3")]
+        [JsonProperty("category3")]
         public string Category3 { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("comments")]
+        [JsonProperty("comments")]
         public object Comments { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("description")]
+        [JsonProperty("description")]
         public object Description { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("guideID")]
+        [JsonProperty("guideID")]
         public long GuideID { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("memberID")]
+        [JsonProperty("memberID")]
         public long MemberID { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("name")]
+        [JsonProperty("name")]
         public string Name { get; set; }
 
         /// <summary>
         /// PropsMap is declared in AliNewSelfAdzone.
         /// </summary>
-        [Newtonsoft.Json.JsonPropertyAttribute("propsMap")]
+        [JsonProperty("propsMap")]
         public AliNewSelfAdzone.PropsMap PropsMap { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("sitestat")]
+        [JsonProperty("sitestat")]
         public object Sitestat { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("siteStatus")]
+        [JsonProperty("siteStatus")]
         public string SiteStatus { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("siteType")]
+        [JsonProperty("siteType")]
         public string SiteType { get; set; }
 
-        [Newtonsoft.Json.JsonPropertyAttribute("sysid")]
+        [JsonProperty("sysid")]
         public object Sysid { get; set; }
 
         /// <summary>
         /// Here the site address is typed as object, unlike the string Url in ShortInfo, so a
         /// caller has to convert it before using it as text.
         /// </summary>
-        [Newtonsoft.Json.JsonPropertyAttribute("url")]
+        [JsonProperty("url")]
         public object Url { get; set; }
 
         /// <summary>
         /// The property name copies the key "usedAccountIndexs" exactly, and the attribute string
         /// must match it.
         /// </summary>
-        [Newtonsoft.Json.JsonPropertyAttribute("usedAccountIndexs")]
+        [JsonProperty("usedAccountIndexs")]
         public object UsedAccountIndexs { get; set; }
     }
 

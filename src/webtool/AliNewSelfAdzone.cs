@@ -8,7 +8,7 @@ namespace BRARITIA.webtool
 
 
     /// <summary>
-    /// Root shapes for the member's ad zone reply. NewSelfAdzone2 is the entry type to deserialize;
+    /// Root shapes for the member's ad zone reply. NewSelfAdzone is the entry type to deserialize;
     /// the other nested classes are only reached through it. Each JsonProperty name must match the
     /// reply key exactly. Renaming a C# member is harmless, but changing the attribute text breaks
     /// binding silently: the member keeps its default, 0, false or null, and no error is raised.
@@ -138,7 +138,7 @@ namespace BRARITIA.webtool
 
         /// <summary>
         /// Status block for the request. Its ok flag is separate from the top-level ok on
-        /// NewSelfAdzone2, and the two are read independently.
+        /// NewSelfAdzone, and the two are read independently.
         /// </summary>
         public class Info
         {
@@ -153,7 +153,7 @@ namespace BRARITIA.webtool
         /// Top-level reply. Data and Info are properties with no initialiser, so they stay null
         /// when the reply omits them. Check both before going deeper.
         /// </summary>
-        public class NewSelfAdzone2
+        public class NewSelfAdzone
         {
             [JsonProperty("data")]
             public Data Data { get; set; }

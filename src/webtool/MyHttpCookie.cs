@@ -42,12 +42,11 @@ namespace BRARITIA.webtool
                 Cookie_str = Cookie_str.Replace("\r\n", string.Empty);
                 string tempname = string.Empty;
                 string tempstr = string.Empty;
-                string str3 = string.Empty;
+                string tempvalue = string.Empty;
                 int index = -1;
-                Predicate<CookieInfo> match = null;
-                foreach (string str4 in Cookie_str.Split(new char[] { ';' }))
+                foreach (string part in Cookie_str.Split(new char[] { ';' }))
                 {
-                    tempstr = str4;
+                    tempstr = part;
                     // Each check cuts tempstr after the attribute marker, so a part like "path=/"
                     // turns into "/" with no '='. That part is then skipped.
                     if (tempstr.Contains("domain="))
@@ -117,31 +116,25 @@ namespace BRARITIA.webtool
                         }
                         // Everything after the first '=' is the value, so values that contain '='
                         // survive intact.
-                        str3 = tempstr.Substring(tempstr.IndexOf("=") + 1);
+                        tempvalue = tempstr.Substring(tempstr.IndexOf("=") + 1);
                         index = -1;
                         // Locks the list so concurrent UpDate calls do not add the same name
                         // twice.
                         lock (this.CookieList)
                         {
-                            if (match == null)
-                            {
-                                // The lambda captures the variable tempname, not its value, so
-                                // building it once still matches the name read on each pass.
-                                match = c => c.Name == tempname;
-                            }
-                            index = this.CookieList.FindIndex(match);
+                            index = this.CookieList.FindIndex(c => c.Name == tempname);
                             // Only the first match is updated; later duplicates are left as they
                             // are.
                             if ((index >= 0) && (index < this.CookieList.Count))
                             {
-                                this.CookieList[index].Value = str3;
+                                this.CookieList[index].Value = tempvalue;
                             }
                             else
                             {
                                 CookieInfo item = new CookieInfo
                                 {
                                     Name = tempname,
-                                    Value = str3
+                                    Value = tempvalue
                                 };
                                 this.CookieList.Add(item);
                             }
@@ -166,8 +159,7 @@ namespace BRARITIA.webtool
                     list = this.CookieList.ToArray();
                 foreach (CookieInfo info in list)
                 {
-                    string str3 = str;
-                    str = str3 + info.Name + "=" + info.Value + ";";
+                    str += info.Name + "=" + info.Value + ";";
                 }
                 return str;
             }

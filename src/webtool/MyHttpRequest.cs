@@ -287,7 +287,7 @@ namespace BRARITIA.webtool
  
                 // The cast needs a file: URI; any other scheme makes it fail, and the catch
                 // returns null.
-                System.Net.FileWebRequest request = (System.Net.FileWebRequest)System.Net.FileWebRequest.Create(Url.ToString());
+                System.Net.FileWebRequest request = (System.Net.FileWebRequest)System.Net.FileWebRequest.Create(Url);
                 request.Proxy = null;
                
                 request.Method = method;
@@ -296,9 +296,6 @@ namespace BRARITIA.webtool
                     request.Timeout = timeOut;
 
                 request.ContentType = contentType;
-
-                if (Url.ToLower().StartsWith("https", StringComparison.OrdinalIgnoreCase))
-                    System.Net.ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(CheckValidationResult);
 
                 if (cookie != null)
                     request.Headers["Cookie"] = cookie.CookieStr;
@@ -368,7 +365,7 @@ namespace BRARITIA.webtool
                 if (Url.ToLower().StartsWith("https", StringComparison.OrdinalIgnoreCase))
                     System.Net.ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(CheckValidationResult);
 
-                request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(Url.ToString());
+                request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(Url);
                 
                 if (request.ServicePoint.ConnectionName == "https")
                     request.ProtocolVersion = request.ServicePoint.ProtocolVersion;
@@ -407,7 +404,7 @@ namespace BRARITIA.webtool
                 {
                     // A POST with no ContentType defaults to form encoding, and this default is
                     // kept in the field for later calls.
-                    contentType = string.IsNullOrEmpty(contentType) ? "application/x-www-form-urlencoded" : contentType;;
+                    contentType = string.IsNullOrEmpty(contentType) ? "application/x-www-form-urlencoded" : contentType;
                     request.ContentType = contentType;
                     request.ContentLength = postData.Length;
 
@@ -539,7 +536,7 @@ namespace BRARITIA.webtool
                 if (Url.ToLower().StartsWith("https", StringComparison.OrdinalIgnoreCase))
                     System.Net.ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(CheckValidationResult);
                     
-                request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(Url.ToString());
+                request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(Url);
 
                 if (request.ServicePoint.ConnectionName == "https")
                     request.ProtocolVersion = request.ServicePoint.ProtocolVersion;
@@ -560,9 +557,6 @@ namespace BRARITIA.webtool
                 request.ContentType = contentType;
                 request.Accept = Accept;
 
-
-                if (Url.ToLower().StartsWith("https", StringComparison.OrdinalIgnoreCase))
-                    System.Net.ServicePointManager.ServerCertificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(CheckValidationResult);
 
                 if (cookie != null)
                     request.Headers["Cookie"] = cookie.CookieStr;

@@ -11,9 +11,8 @@ namespace BRARITIA.webtool
     public class Qq
     {
         /// <summary>
-        /// The search filters echoed back by the server. Most are object because the shown code
-        /// never reads a fixed type for them; a JSON null, number or string all bind without a
-        /// conversion error.
+        /// The search filters echoed back by the server. Most are object, so a JSON null, number
+        /// or string all bind without a conversion error.
         /// </summary>
         public class Condition
         {
@@ -373,8 +372,8 @@ namespace BRARITIA.webtool
         }
 
         /// <summary>
-        /// Root of the search answer. Both this Ok and Info.Ok exist, and the shown code does not
-        /// say which one decides success.
+        /// Root of the search answer. Both this Ok and Info.Ok exist; neither one is read as the
+        /// one that decides success.
         /// </summary>
         public class Qqhd
         {
