@@ -20,9 +20,8 @@ namespace BRARITIA.Stubs
         {
             foreach (string file in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
             {
-                string path = file;
-                Server.Routes["/" + path.Substring(dir.Length).TrimStart('/', '\\').Replace('\\', '/')] =
-                    r => new StubReply { Body = File.ReadAllBytes(path), ContentType = TypeOf(path) };
+                Server.Routes["/" + file.Substring(dir.Length).TrimStart('/', '\\').Replace('\\', '/')] =
+                    r => new StubReply { Body = File.ReadAllBytes(file), ContentType = TypeOf(file) };
             }
             Server.Routes["/H/Api/login.aspx"] = Login;
             Server.Routes["/H/Api/safe.aspx"] = r => Json(new { State = "非法请求" });

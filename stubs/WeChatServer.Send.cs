@@ -117,7 +117,7 @@ namespace BRARITIA.Stubs
 
         private void Route(string name, Func<StubRequest, JObject, JObject, string> act)
         {
-            Server.Routes["/cgi-bin/mmwebwx-bin/" + name] = r =>
+            Server.Routes[Cgi + name] = r =>
             {
                 JObject body = JObject.Parse(name == "webwxuploadmedia" ? Form(r, "uploadmediarequest") : r.BodyText);
                 JObject reply = new JObject();
@@ -140,15 +140,15 @@ namespace BRARITIA.Stubs
         /// </summary>
         private static string Form(StubRequest r, string field)
         {
-            Encoding bytes = Encoding.GetEncoding(28591);
+            Encoding latin1 = Encoding.GetEncoding(28591);
             string boundary = "--" + r.ContentType.Substring(r.ContentType.IndexOf("boundary=") + "boundary=".Length);
-            foreach (string part in bytes.GetString(r.Body).Split(new string[] { boundary }, StringSplitOptions.None))
+            foreach (string part in latin1.GetString(r.Body).Split(new string[] { boundary }, StringSplitOptions.None))
             {
                 int i = part.IndexOf("\r\n\r\n");
                 if (i < 0 || !part.Substring(0, i).Contains("name=\"" + field + "\""))
                     continue;
                 string value = part.Substring(i + 4, part.Length - i - 6);
-                return part.Substring(0, i).Contains("filename=") ? value.Length.ToString() : Encoding.UTF8.GetString(bytes.GetBytes(value));
+                return part.Substring(0, i).Contains("filename=") ? value.Length.ToString() : Encoding.UTF8.GetString(latin1.GetBytes(value));
             }
             return string.Empty;
         }

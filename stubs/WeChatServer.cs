@@ -110,7 +110,7 @@ namespace BRARITIA.Stubs
         }
 
         /// <summary>
-        /// The routes of the sending requests ([wechat-send], WeChatServer.Send.cs).
+        /// The routes of the sending requests (WeChatServer.Send.cs).
         /// </summary>
         partial void AddSendRoutes();
 
