@@ -63,7 +63,7 @@ namespace BRARITIA.Tests
         static List<wxActionInfo> Actions { get { return MainForm.wx.ActionList; } }
 
         /// <summary>What landed on the queue: "send:text" or "del:userName".</summary>
-        // 进群欢迎([bot-replies])也在同一消息上排队, 这里只看踢人
+        // 进群欢迎也在同一消息上排队, 这里只看踢人
         static void DropWelcome()
         {
             Actions.RemoveAll(a => a.ActionData is wxActionInfo_send && ((wxActionInfo_send)a.ActionData).Content.StartsWith("欢迎新人"));
