@@ -3,6 +3,7 @@ using BRARITIA.MyForm;
 using BRARITIA.Stubs;
 using BRARITIA.webtool;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -274,8 +275,8 @@ namespace BRARITIA.Tests
             {
                 // 被拉进监控群的黑名单成员: 欢迎语和踢人都到了服务器, 移出后不在群成员里
                 server.PushInvite(Init, ZhangSan, sunQi);
-                Until(() => server.Done.Contains("del " + Init + " " + sunQi.UserName));
-                Assert.Contains(server.Done, d => d.StartsWith("text " + Init + " 欢迎新人@孙七"));
+                Until(() => Done().Contains("del " + Init + " " + sunQi.UserName));
+                Assert.Contains(Done(), d => d.StartsWith("text " + Init + " 欢迎新人@孙七"));
                 Until(() => !MainForm.wx.FindGroup(Init).MemberList.Exists(m => m.UserName == sunQi.UserName));
 
                 // 通过好友验证, 自动邀请进监控群的新朋友也收到欢迎语
@@ -283,10 +284,10 @@ namespace BRARITIA.Tests
                 settings.autoyqjq = true;
                 File.WriteAllText(SelectGroup.GroupsPath, "[\"优惠券福利群\"]");
                 server.PushFriendRequest("@newfriend", "新朋友", "ticket1", "你好");
-                Until(() => server.Done.Contains("text @newfriend " + settings.msg13.Replace("[昵称]", "新朋友")));
-                Assert.Contains("verify @newfriend", server.Done);
-                Until(() => server.Done.Exists(d => d.StartsWith("text " + Init + " 欢迎新人@新朋友") && d.Contains("感谢@" + server.Account.NickName)));
-                Assert.Contains("add " + Init + " @newfriend", server.Done);
+                Until(() => Done().Contains("text @newfriend " + settings.msg13.Replace("[昵称]", "新朋友")));
+                Assert.Contains("verify @newfriend", Done());
+                Until(() => Done().Exists(d => d.StartsWith("text " + Init + " 欢迎新人@新朋友") && d.Contains("感谢@" + server.Account.NickName)));
+                Assert.Contains("add " + Init + " @newfriend", Done());
             }
             finally
             {
@@ -296,6 +297,15 @@ namespace BRARITIA.Tests
                 else File.WriteAllText(SelectGroup.GroupsPath, picks);
                 MyWxDBClass.DelBWInfoForUin(sunQi.Alias, false);
             }
+        }
+
+        /// <summary>
+        /// What the stand-in has done so far, copied under the lock its request threads add with.
+        /// </summary>
+        private List<string> Done()
+        {
+            lock (server.Done)
+                return new List<string>(server.Done);
         }
 
         private static void Until(Func<bool> condition)
