@@ -87,9 +87,17 @@ namespace BRARITIA.Tests
             {
                 settings.IsLogin = true;
                 settings.msg9 = "本次改过的提示";
+                // the login thread's first request is answered only after the window has closed
+                var held = new ManualResetEventSlim();
+                var jslogin = server.Server.Routes["/jslogin"];
+                server.Server.Routes["/jslogin"] = r => { held.Wait(); return jslogin(r); };
                 form = new MainForm();
                 form.Show();
+                Until(() => server.Server.ReceivedOn("/jslogin").Count > 0);
                 form.Close();
+                held.Set();
+                Until(() => server.Server.ReceivedOn("/qrcode/" + server.Uuid).Count > 0);
+                Thread.Sleep(500);
                 // a second instance reads the saved file, and the shared one keeps its cache for the other threads
                 var saved = new Properties.Settings();
                 Assert.False(saved.IsLogin);

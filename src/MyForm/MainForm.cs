@@ -259,6 +259,8 @@ namespace BRARITIA.MyForm
 
         private void ShowLoginState(Image qr, string text)
         {
+            if (IsDisposed)
+                return;
             if (InvokeRequired)
             {
                 Invoke(new MyDelegateClass.DelegateSendImg_Txt(ShowLoginState), qr, text);
@@ -271,6 +273,8 @@ namespace BRARITIA.MyForm
 
         private void ShowUserInfo(Image head, string nicName)
         {
+            if (IsDisposed)
+                return;
             if (InvokeRequired)
             {
                 Invoke(new MyDelegateClass.DelegateSendImg_Txt(ShowUserInfo), head, nicName);
