@@ -16,7 +16,6 @@ namespace BRARITIA.Tests
 {
     public class WeChatSendTests : IDisposable
     {
-        private const string Path_ = "/cgi-bin/mmwebwx-bin/";
         private readonly WeChatServer server = new WeChatServer();
 
         public WeChatSendTests()
@@ -66,7 +65,7 @@ namespace BRARITIA.Tests
             }
             WaitFor(() => server.Done.Count == 6);
             Assert.Equal(new[] { "text " + g + " 你好 \"群\"", "text " + g + " 看", "upload a.png", "picture " + g + " a.png", "upload b.jpg", "picture " + g + " b.jpg" }, server.Done);
-            StubRequest upload = server.Server.ReceivedOn(Path_ + "webwxuploadmedia")[1];
+            StubRequest upload = server.Server.ReceivedOn(WeChatServer.Cgi + "webwxuploadmedia")[1];
             Assert.Contains("Content-Type: image/jpeg\r\n\r\n\0\r\n\u00ff", System.Text.Encoding.GetEncoding(28591).GetString(upload.Body));
             Assert.Equal(MainForm.wx.Config.pass_ticket, upload.QueryValue("pass_ticket"));
         }
@@ -88,7 +87,7 @@ namespace BRARITIA.Tests
                 Assert.Empty(MainForm.wx.ActionList);
             }
             Thread.Sleep(300);
-            Assert.Empty(server.Server.ReceivedOn(Path_ + "webwxsendmsg"));
+            Assert.Empty(server.Server.ReceivedOn(WeChatServer.Cgi + "webwxsendmsg"));
         }
 
         [Fact]
@@ -170,7 +169,7 @@ namespace BRARITIA.Tests
             Assert.Equal(new object[] { bad }, failed);
             Assert.Equal(new object[] { good }, succeeded);
             Assert.Equal(new[] { -1, wxAction.MaxTries, 1, 1 }, new[] { bad.Result, bad.Num, good.Result, good.Num });
-            Assert.Equal(wxAction.MaxTries + 1, server.Server.ReceivedOn(Path_ + "webwxsendmsg").Count);
+            Assert.Equal(wxAction.MaxTries + 1, server.Server.ReceivedOn(WeChatServer.Cgi + "webwxsendmsg").Count);
 
             // 错误的 Sid: Ret 1101; 服务器无应答: -2
             MainForm.wx.Config.wxsid = "old";
